@@ -1,0 +1,30 @@
+using Innovation.FWK.Common.Attributes;
+using Innovation.FWK.Common.CoreType;
+using Innovation.FWK.Common.Enums;
+using System;
+using System.Runtime.Serialization;
+
+namespace Innovation.FWK.Common.EntityType
+{
+    /// <summary>
+    /// 一元耗材编号种子
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class SYS_UnarySeed : EntityBase
+    {
+        /// <summary>
+        /// 参数一
+        /// </summary>
+        [DataMember]
+        [DBField]
+        public string Arg1 { get; set; }
+
+        /// <summary>
+        /// 种子值
+        /// </summary>
+        [DataMember]
+        [DBField]
+        public int Seed { get; set; }
+    }
+}

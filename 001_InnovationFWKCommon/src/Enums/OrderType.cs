@@ -1,0 +1,8 @@
+namespace Innovation.FWK.Common.Enums
+{
+    public enum OrderType
+    {
+        Ascending,
+        Descending
+    }
+}
