@@ -10,7 +10,6 @@
  * text field makes Convert throw.
  */
 using Innovation.FWK.Common.Util;
-using Innovation.QH.Client.ExceptionProcess;
 using Innovation.QH.Common;
 using Innovation.QH.Common.Biz;
 using Innovation.QH.Common.CoreType;

@@ -8,6 +8,9 @@ namespace Innovation.QH.Common.Enums
     public enum MainPageType
     {
         Mine,
-        Others
+        Others,
+        MyMainPage = Mine,
+        Account = Mine,
+        FriendMainPage = Others
     }
 }

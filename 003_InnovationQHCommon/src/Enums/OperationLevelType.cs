@@ -13,6 +13,12 @@ namespace Innovation.QH.Common.Enums
 
         Failure = 4,
 
-        Success = 8
+        Success = 8,
+
+        GENERAL = Success,
+
+        INFO = Normal,
+
+        ERROR = Failure
     }
 }
