@@ -32,6 +32,7 @@ public class User(string id, string nick)
     public int Money = 1000, Exp = 500, Level = 5, GoldDust = 30, ColorStone = 3, Mana = 10, Remain = 3, Flops, Jlz = 100, Cmj = 2, Hmj = 1, Zmj;
     // Box 0 is the change box, box 1 the safe box: slot -> card id.
     public SortedDictionary<int, int>[] Boxes = { new(), new() };
+    // Slots open now in each box; a box can open twice as many.
     public int[] BoxMax = { 10, 20 };
     public List<Stove> Stoves = new() { new Stove { Slot = 0 }, new Stove { Slot = 1 }, new Stove { Slot = 2 } };
     // Pavilion crucible id -> (card id, smelt seconds, begin).
@@ -291,9 +292,9 @@ public class Game
             new XElement("new_data", A("gold_fen", u.GoldDust), A("color_stone", u.ColorStone), A("day_get_fp", u.Flops)),
             new XElement("zcg", A("jlz", u.Jlz), A("cmj", u.Cmj), A("hmj", u.Hmj), A("zmj", u.Zmj)),
             new XElement("elf", A("hungertime", Now + 3600), A("lv", 2), A("hunger", 0)),
-            new XElement("changebox", A("cur", u.Boxes[0].Count), A("max", u.BoxMax[0]), A("exch", exch), A("vipnum", 0),
+            new XElement("changebox", A("cur", u.BoxMax[0]), A("max", 2 * u.BoxMax[0]), A("exch", exch), A("vipnum", 0),
                 u.Boxes[0].Select(c => new XElement("card", A("slot", c.Key), A("status", 0), A("unlock", 0), A("id", c.Value), A("type", 1)))),
-            new XElement("storebox", A("cur", u.Boxes[1].Count), A("max", u.BoxMax[1]), A("nor", u.Boxes[1].Count),
+            new XElement("storebox", A("cur", u.BoxMax[1]), A("max", 2 * u.BoxMax[1]), A("nor", u.Boxes[1].Count),
                 u.Boxes[1].Select(c => new XElement("card", A("slot", c.Key), A("status", 0), A("id", c.Value), A("type", 1)))),
             new XElement("info", new XElement("runeback", A("id", 1), A("expire", 0))),
             StoveBox(u),
