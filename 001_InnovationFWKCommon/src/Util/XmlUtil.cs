@@ -605,7 +605,7 @@ namespace Innovation.FWK.Common.Util
                     {
                         if (item.ChildNodes.Count > 0)
                         {
-                            List<XmlElement> subNodeList = GetXmlElementList(item.ChildNodes, nodeName);
+                            List<XmlElement> subNodeList = GetXmlElementList(item as XmlElement, nodeName);
                             if (subNodeList.Count > 0)
                             {
                                 targetNode.AddRange(subNodeList);
