@@ -17,13 +17,7 @@ namespace Innovation.FWK.Client.Util
         /// </summary>
         public static BitmapImage LoadImage(Uri uri)
         {
-            BitmapImage image = new BitmapImage();
-            image.BeginInit();
-            image.CacheOption = BitmapCacheOption.OnLoad;
-            image.UriSource = uri;
-            image.EndInit();
-            image.Freeze();
-            return image;
+            return Load(image => image.UriSource = uri);
         }
 
         /// <summary>
@@ -34,14 +28,19 @@ namespace Innovation.FWK.Client.Util
         {
             using (Stream stream = Assembly.GetCallingAssembly().GetManifestResourceStream(fileName))
             {
-                BitmapImage image = new BitmapImage();
-                image.BeginInit();
-                image.CacheOption = BitmapCacheOption.OnLoad;
-                image.StreamSource = stream;
-                image.EndInit();
-                image.Freeze();
-                return image;
+                return Load(image => image.StreamSource = stream);
             }
+        }
+
+        private static BitmapImage Load(Action<BitmapImage> setSource)
+        {
+            BitmapImage image = new BitmapImage();
+            image.BeginInit();
+            image.CacheOption = BitmapCacheOption.OnLoad;
+            setSource(image);
+            image.EndInit();
+            image.Freeze();
+            return image;
         }
     }
 }
