@@ -27,10 +27,15 @@ public class FrameworkTests
         created.AppendChild(created.CreateElement("UserConfig"));
         Assert.True(XmlUtil.Save(created, path));
         File.WriteAllText(path, "<Root><Group Name=\"a\"><Item Id=\"7\" Kind=\"x\" /><Deep><Item Id=\"8\" /></Deep></Group>"
-            + "<Group Name=\"b\"><item id=\"9\" /></Group></Root>");
+            + "<Group Name=\"b\"><item id=\"9\" /><Group Name=\"c\" /></Group></Root>");
 
         XmlDocument doc = XmlUtil.Open(path);
         Assert.Null(XmlUtil.Open(path + ".missing"));
+        Assert.Null(XmlUtil.GetXmlElement(path + ".missing", "Item"));
+        Assert.Null(XmlUtil.GetXmlElement(path + ".missing", "Item", new SSP("Id", "7")));
+        Assert.Empty(XmlUtil.GetXmlElementList(path + ".missing", "Item"));
+        Assert.Equal("c", XmlUtil.GetXmlElement(doc.ChildNodes, "Group", new SSP("Name", "c")).GetAttribute("Name"));
+        Assert.NotNull(XmlUtil.GetXmlNodeByAttribute(doc.ChildNodes, "Group", new SSP("Name", "c")));
         Assert.Equal("9", XmlUtil.GetXmlElement(doc.ChildNodes, "ITEM", new SSP("ID", "9")).GetAttribute("id"));
         Assert.Null(XmlUtil.GetXmlElement(doc.ChildNodes, "Item", new SSP("Id", "07")));
         Assert.Equal("x", XmlUtil.GetXmlAttributeValue(XmlUtil.GetXmlElement(path, "item"), "kind"));
@@ -53,6 +58,8 @@ public class FrameworkTests
         public int Id { get; set; }
         public string Name { get; set; }
         public DateTime Born { get; set; }
+        public int Age { get { return 30; } }
+        public string Note;
         private string Greet(string other) { return Name + " greets " + other; }
         public int Twice(int value) { return value * 2; }
     }
@@ -73,8 +80,14 @@ public class FrameworkTests
         object target = new Person();
         ReflectionUtil.CopyTo(source, ref target, typeof(DateTime));
         Assert.Equal((5, DateTime.MinValue), (((Person)target).Id, ((Person)target).Born));
+        target = new Person();
+        ReflectionUtil.CopyTo(source, ref target, new Type[0]);
+        Assert.Equal(("Li", new DateTime(2000, 1, 1)), (((Person)target).Name, ((Person)target).Born));
+        ReflectionUtil.SetPublicFieldValue(target, "Note", "n");
+        Assert.Equal("n", ReflectionUtil.GetPublicFieldValue(target, "Note"));
+        Assert.Equal("Note", ReflectionUtil.GetPublicField(target, "Note").Name);
 
-        Assert.Equal(new[] { "Company", "Id", "Name", "Born" }, ReflectionUtil.GetProperties(typeof(Employee)).Select(p => p.Name));
+        Assert.Equal(new[] { "Company", "Id", "Name", "Born", "Age" }, ReflectionUtil.GetProperties(typeof(Employee)).Select(p => p.Name));
         ReflectionUtil.SetPropertyValue(copy, "Name", "  Wang ");
         ReflectionUtil.SetPropertyValue(copy, "Id", DBNull.Value);
         ReflectionUtil.SetPropertyValue(copy, "Missing", 1);
@@ -126,6 +139,7 @@ public class FrameworkTests
         Assert.True(RegularUtil.IsLetter("abC"));
         Assert.True(RegularUtil.IsNumberLetter("a1"));
         Assert.True(RegularUtil.IsNumberLetterSymbol("abc_1"));
+        Assert.Equal(new[] { true, true, false, false }, new[] { "a", "_a_b", "a-b", "1a" }.Select(name => RegularUtil.IsNumberLetterSymbol(name)));
         Assert.True(RegularUtil.IsIPAddress("192.168.0.255"));
         Assert.False(RegularUtil.IsIPAddress("256.1.1.1"));
         Assert.True(RegularUtil.IsIllegalWord("a b"));
@@ -205,6 +219,8 @@ public class FrameworkTests
         Assert.InRange(MeasureUtil.End(4711), 25, 5000);
         Assert.Equal(-1, MeasureUtil.End(4711));
         Assert.Equal(-1, MeasureUtil.End(4712));
+        MeasureUtil.Begin(4711);
+        Assert.InRange(MeasureUtil.End(4711), 0, 20);
 
         MemoryStream stream = new MemoryStream();
         StreamReader reader = new StreamReader(new MemoryStream());

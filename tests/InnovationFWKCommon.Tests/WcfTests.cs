@@ -21,7 +21,7 @@ public class WcfTests
             host.Open();
             Assert.Same(WcfClientUtil<ICoreService>.Instance, WcfClientUtil<ICoreService>.Instance);
             Assert.Equal("echo: hi", WcfClientUtil<ICoreService>.Instance.Invoke(service => service.Echo("hi")));
-            Assert.Null(WcfClientUtil<ICoreService>.Instance.Invoke(service => service.Echo(null)));
+            Assert.Throws<FaultException>(() => WcfClientUtil<ICoreService>.Instance.Invoke(service => service.Echo(null)));
         }
     }
 

@@ -16,13 +16,13 @@ namespace Innovation.FWK.Common.Util
             if (__watchMap.ContainsKey(id))
             {
                 watch = __watchMap[id];
-                // Start resumes rather than resets, so time adds up across Begin/End pairs that
-                // reuse an id.
+                // Restart below resets the time, so each Begin/End pair that reuses an id measures
+                // its own interval.
                 if (watch.IsRunning) { watch.Stop(); }
             }
             else { watch = new Stopwatch(); __watchMap.Add(id, watch); }
 
-            watch.Start();
+            watch.Restart();
         }
 
         public static long End(int id)

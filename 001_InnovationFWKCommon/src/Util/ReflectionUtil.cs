@@ -145,10 +145,7 @@ namespace Innovation.FWK.Common.Util
                     {
                         PropertyInfo property2 = GetProperty(target, propertyName);
 
-                        if (excludeTypes.Length > 0)
-                        {
-                            if (!excludeTypes.Contains(property2.PropertyType)) property2.SetValue(target, propertyValue, null);
-                        }
+                        if (property2.CanWrite && !excludeTypes.Contains(property2.PropertyType)) property2.SetValue(target, propertyValue, null);
                     }
                 }
             }
@@ -176,7 +173,7 @@ namespace Innovation.FWK.Common.Util
                     {
                         PropertyInfo property2 = GetProperty(target, propertyName);
 
-                        property2.SetValue(target, propertyValue, null);
+                        if (property2.CanWrite) property2.SetValue(target, propertyValue, null);
                     }
                 }
             }
@@ -188,8 +185,8 @@ namespace Innovation.FWK.Common.Util
         }
 
         /// <summary>
-        /// Copies every public source property onto the same-named public target property. Target
-        /// properties with no source counterpart keep their current values.
+        /// Copies every public source property onto the same-named writable public target property.
+        /// Read-only target properties and those with no source counterpart keep their values.
         /// </summary>
         public static void CopyTo(object source, object target)
         {
@@ -204,7 +201,7 @@ namespace Innovation.FWK.Common.Util
                 {
                     propertyName = property.Name;
                     propertyValue = property.GetValue(source, null);
-                    if (HasProperty(target, propertyName))
+                    if (HasProperty(target, propertyName) && GetProperty(target, propertyName).CanWrite)
                     {
                         GetProperty(target, propertyName).SetValue(target, propertyValue, null);
                     }
@@ -473,7 +470,7 @@ namespace Innovation.FWK.Common.Util
         /// <returns>The field info.</returns>
         public static FieldInfo GetPublicField(object obj, string fieldName)
         {
-            return GetField(obj, fieldName, BindingFlags.Public);
+            return GetField(obj, fieldName, BindingFlags.Instance | BindingFlags.Public);
         }
 
         /// <summary>
@@ -518,7 +515,7 @@ namespace Innovation.FWK.Common.Util
         /// <returns>The field value.</returns>
         public static object GetPublicFieldValue(object obj, string fieldName)
         {
-            return GetFieldValue(obj, fieldName, BindingFlags.Public);
+            return GetFieldValue(obj, fieldName, BindingFlags.Instance | BindingFlags.Public);
         }
 
         /// <summary>
@@ -557,7 +554,7 @@ namespace Innovation.FWK.Common.Util
         /// <param name="fieldValue">The fieldValue.</param>
         public static void SetPublicFieldValue(object obj, string fieldName, object fieldValue)
         {
-            SetFieldValue(obj, fieldName, fieldValue, BindingFlags.Public);
+            SetFieldValue(obj, fieldName, fieldValue, BindingFlags.Instance | BindingFlags.Public);
         }
 
         /// <summary>

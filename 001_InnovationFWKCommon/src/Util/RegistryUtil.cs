@@ -25,6 +25,7 @@ namespace Innovation.FWK.Common.Util
             if (subKey != null)
             {
                 object result = subKey.GetValue(propertyName);
+                subKey.Close();
                 // Values are converted with ToString. A multi-string value therefore comes back as
                 // "System.String[]" and a binary value as "System.Byte[]".
                 if (result != null) return result.ToString();
@@ -53,6 +54,7 @@ namespace Innovation.FWK.Common.Util
                     object propertyValue = subKey.GetValue(propertyName);
                     if (propertyValue != null) property.Add(propertyName, propertyValue.ToString());
                 }
+                subKey.Close();
             }
             catch (Exception ex)
             {

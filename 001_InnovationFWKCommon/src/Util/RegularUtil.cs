@@ -39,7 +39,7 @@ namespace Innovation.FWK.Common.Util
         /// <summary>
         /// 数字字母下划线组合，不以数字开头
         /// </summary>
-        private const string RULE_6 = @"((^[a-zA-Z]+[^\\/:*?""<>|][\d]*)|(^[_]+[^\\/:*?""<>|][a-zA-Z0-9]*))$";
+        private const string RULE_6 = @"^[a-zA-Z_][a-zA-Z0-9_]*$";
 
         /// <summary>
         /// 验证是否为空字符串

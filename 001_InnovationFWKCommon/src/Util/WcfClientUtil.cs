@@ -39,14 +39,12 @@ namespace Innovation.FWK.Common.Util
 
             IClientChannel client = (IClientChannel)channel;
 
-            // Open runs outside the try, so a failure to open reaches the caller instead of being
-            // logged here.
-            client.Open();
-
             TReturn returnValue = default(TReturn);
 
             try
             {
+                client.Open();
+
                 returnValue = operation.Compile().Invoke(channel);
 
                 // A faulted channel cannot be closed gracefully, and Close would throw, so it is
@@ -57,9 +55,16 @@ namespace Innovation.FWK.Common.Util
             catch (Exception e)
             {
                 Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
-                // After an exception, default(TReturn) is returned, so callers cannot tell a
-                // failed call from an operation that returned the default value.
+                // A failed open or call is logged and rethrown, so callers can tell it from an
+                // operation that returned the default value.
                 client.Abort();
+                throw;
+            }
+            finally
+            {
+                // The factory is built per call, so it is released with its channel.
+                if (channelFactory.State != CommunicationState.Faulted) channelFactory.Close();
+                else channelFactory.Abort();
             }
 
             return returnValue;

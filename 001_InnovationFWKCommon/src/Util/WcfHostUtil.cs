@@ -58,8 +58,11 @@ namespace Innovation.FWK.Common.Util
         {
             foreach (ServiceHost host in _hosts)
             {
-                host.Close();
+                // A faulted host cannot be closed gracefully, so it is aborted instead.
+                if (host.State != CommunicationState.Faulted) host.Close();
+                else host.Abort();
             }
+            _hosts.Clear();
         }
 
         /// <summary>
@@ -86,6 +89,7 @@ namespace Innovation.FWK.Common.Util
             {
                 Log.WriteLine(LogSeverityType.ERROR, "FWK", "{0} startup Failure", host.Description.Name);
                 Log.WriteLine(LogSeverityType.ERROR, "FWK", ex);
+                host.Abort();
                 _countFailure++;
             }
         }

@@ -137,9 +137,9 @@ namespace Innovation.FWK.Common.Util
             // nodeName is upper-cased here but not trimmed, so surrounding spaces in it prevent
             // any match.
             nodeName = nodeName.ToUpper();    //忽略大小写比较
-            // Open returns null when the file cannot be read or parsed.
+            // Open returns null when the file cannot be read or parsed, and so does this method.
             XmlDocument xmlDoc = Open(filePath);
-            targetNode = GetXmlElement(xmlDoc.ChildNodes, nodeName, attrs);
+            if (xmlDoc != null) targetNode = GetXmlElement(xmlDoc.ChildNodes, nodeName, attrs);
             return targetNode;
         }
 
@@ -197,12 +197,10 @@ namespace Innovation.FWK.Common.Util
                             targetNode = item as XmlElement;
                         }
                     }
-                    else
+                    if (targetNode == null)
                     {
-                        // The search descends only into elements whose name differs. An element
-                        // whose name matches but whose attributes fail is skipped together with
-                        // its whole subtree, so a matching element nested inside it is never
-                        // reached.
+                        // The search descends into every element that did not match, including
+                        // one whose name matches but whose attributes fail.
                         if (item.ChildNodes.Count > 0)
                         {
                             targetNode = GetXmlElement(item.ChildNodes, nodeName, attrs);
@@ -311,7 +309,7 @@ namespace Innovation.FWK.Common.Util
                             targetNode = node;
                         }
                     }
-                    else
+                    if (targetNode == null)
                     {
                         if (node.HasChildNodes)
                         {
@@ -545,7 +543,7 @@ namespace Innovation.FWK.Common.Util
             // Each call parses the file again, and the element returned belongs to a new
             // XmlDocument. Changes to it reach disk only if its OwnerDocument is saved.
             XmlDocument xmlDoc = Open(filePath);
-            return GetXmlElement(xmlDoc.ChildNodes, nodeName);
+            return xmlDoc == null ? null : GetXmlElement(xmlDoc.ChildNodes, nodeName);
         }
 
         /// <summary>
@@ -556,7 +554,7 @@ namespace Innovation.FWK.Common.Util
         public static List<XmlElement> GetXmlElementList(string filePath, string nodeName)
         {
             XmlDocument xmlDoc = Open(filePath);
-            return GetXmlElementList(xmlDoc.ChildNodes, nodeName);
+            return xmlDoc == null ? new List<XmlElement>() : GetXmlElementList(xmlDoc.ChildNodes, nodeName);
         }
 
         /// <summary>
