@@ -69,7 +69,7 @@ public class ClientJobTests
         Assert.Equal(600, tulip.CostSeconds);
         Assert.Equal(new[] { "金币礼包", "经验礼包" }, QEN.ThemeRewardList.Select(r => r.Name));
 
-        McaAction.GetMissionList();
+        Assert.Equal(0, McaAction.GetMissionList().Code);
         Assert.Equal(new[] { "买卡", "抽卡", "集卡" }, QEN.MissionList.Select(m => m.Name));
         Assert.Equal("完成套卡1套", QEN.MissionList[2].Description);
         Assert.Equal(MissionType.AddCollection, QEN.MissionList[2].Type);

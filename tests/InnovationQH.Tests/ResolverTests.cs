@@ -54,7 +54,7 @@ public class ResolverTests
         Assert.Equal((Local(1300003600), 2, false), (own.Elf.HungerTime, own.Elf.Level, own.Elf.IsHunger));
         Assert.Equal(new[] { 5, 6 }, own.ExpectThemeIdList);
         StorageCardInfo changed = own.ChangeBox.CardList.Single();
-        Assert.Equal((101, "玫瑰", true, 0, 10), (changed.Id, changed.Name, changed.IsLocked, changed.Location, own.ChangeBox.CurrentNum));
+        Assert.Equal((101, "玫瑰", false, 0, 10), (changed.Id, changed.Name, changed.IsLocked, changed.Location, own.ChangeBox.CurrentNum));
         StorageCardInfo stored = own.CofferBox.CardList.Single();
         Assert.Equal((202, 2, 1, 1), (stored.Id, stored.SlotIndex, stored.Location, own.CofferBox.NormalNum));
         Assert.Equal(("经验符", 200, false), (own.Rune.RuneName, own.Rune.Price, own.Rune.IsExpired));

@@ -437,6 +437,7 @@ namespace Innovation.QH.Client.Actions
 
                     XmlElement xmlCard = XmlUtil.GetXmlElement(root, "card");
                     StorageCardInfo card = ActionUtil.ResolveStorageCardInfo(xmlCard);
+                    r.Data = card;
                 }
                 else
                 {
@@ -684,6 +685,7 @@ namespace Innovation.QH.Client.Actions
             if (rs.StatusCode == HttpStatusCode.OK)
             {
                 ActionUtil.ResolveMissionInfo(rs.Data);
+                r.AddProperty("code", 0);
             }
             else
             {

@@ -767,7 +767,7 @@ namespace Innovation.QH.Client.Util
                             card.Status = Convert.ToInt32(p);
                             break;
                         case "unlock":
-                            card.IsLocked = ConvertUtil.ToBoolean(p);
+                            card.IsLocked = Convert.ToInt32(p) == -1;
                             break;
                         case "id":
                             card.Id = Convert.ToInt32(p);
