@@ -54,7 +54,7 @@ namespace Innovation.FWK.Common.Util
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 // A failed open or call is logged and rethrown, so callers can tell it from an
                 // operation that returned the default value.
                 client.Abort();

@@ -28,7 +28,7 @@ namespace Innovation.FWK.Common.Util
             string remoteDirName, string remoteFileName, string localFileName,
             Action<int> initializeProgressProcedure, Action<int> updateProgressProcedure)
         {
-            int result = 0;
+            int result = Consts.ERROR_CODE.TF_DEFAULT;
             FtpWebRequest request = null;
             Stream reader = null; Stream writer = null;
             try
@@ -57,11 +57,11 @@ namespace Innovation.FWK.Common.Util
                 while (size > 0);
                 // Reached only after every chunk is written. Any exception before here leaves the
                 // catch to set the error code.
-                writer.Flush(); result = 1;
+                writer.Flush(); result = Consts.ERROR_CODE.TF_SUCCESS;
             }
             catch (Exception ex)
             {
-                result = -300003; Log.WriteLine(LogSeverityType.ERROR, "FWK", ex);
+                result = Consts.ERROR_CODE.TF_UPLOAD_FAILURE; Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, ex);
             }
             finally
             {
@@ -79,7 +79,7 @@ namespace Innovation.FWK.Common.Util
         public static int UploadFile(string remoteDirName, string remoteFileName, string localFileName,
             Action<int> initializeProgressProcedure, Action<int> updateProgressProcedure)
         {
-            int result = 0;
+            int result = Consts.ERROR_CODE.TF_DEFAULT;
             FtpWebRequest request = null;
             Stream reader = null; Stream writer = null;
             try
@@ -107,11 +107,11 @@ namespace Innovation.FWK.Common.Util
                     if (updateProgressProcedure != null) { updateProgressProcedure(intProgress); }
                 }
                 while (size > 0);
-                writer.Flush(); result = 1;
+                writer.Flush(); result = Consts.ERROR_CODE.TF_SUCCESS;
             }
             catch (Exception ex)
             {
-                result = -300003; Log.WriteLine(LogSeverityType.ERROR, "FWK", ex);
+                result = Consts.ERROR_CODE.TF_UPLOAD_FAILURE; Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, ex);
             }
             finally
             {
@@ -159,7 +159,7 @@ namespace Innovation.FWK.Common.Util
             }
             catch (Exception ex)
             {
-                size = -300005; Log.WriteLine(LogSeverityType.ERROR, "FWK", ex);
+                size = Consts.ERROR_CODE.TF_GET_FILE_SIZE_FAILURE; Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, ex);
             }
             finally
             {
@@ -181,7 +181,7 @@ namespace Innovation.FWK.Common.Util
             Action<int> initializeProgressProcedure, Action<int> updateProgressProcedure)
         {
             // Returns 1 on success and -300004 on any failure, which is logged.
-            int result = 0;
+            int result = Consts.ERROR_CODE.TF_DEFAULT;
             FtpWebRequest request = null;
             FtpWebResponse response = null;
             Stream reader = null; Stream writer = null;
@@ -208,11 +208,11 @@ namespace Innovation.FWK.Common.Util
                     if (updateProgressProcedure != null) { updateProgressProcedure(intProgress); }
                 }
                 while (size > 0);
-                writer.Flush(); result = 1;
+                writer.Flush(); result = Consts.ERROR_CODE.TF_SUCCESS;
             }
             catch (Exception ex)
             {
-                result = -300004; Log.WriteLine(LogSeverityType.ERROR, "FWK", ex);
+                result = Consts.ERROR_CODE.TF_DOWNLOAD_FAILURE; Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, ex);
             }
             finally
             {

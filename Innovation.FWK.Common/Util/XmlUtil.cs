@@ -44,8 +44,8 @@ namespace Innovation.FWK.Common.Util
             }
             catch (System.Exception ex)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", "XmlUtil.Open: Load xml file failed.");
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", ex);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, "XmlUtil.Open: Load xml file failed.");
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, ex);
                 xmldoc = null;
             }
             return xmldoc;
@@ -77,7 +77,7 @@ namespace Innovation.FWK.Common.Util
             }
             catch (System.Exception ex)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", ex);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, ex);
             }
             return result;
         }

@@ -89,11 +89,11 @@ namespace Innovation.FWK.Common.Util
                 // Rules are found by the field name "RULE_" plus the id, through reflection.
                 // Renaming or renumbering a constant changes which ids IsMatch accepts, and an
                 // unknown id throws.
-                FieldInfo ruleFeild = typeof(RegularUtil).GetField(ruleName, BindingFlags.Static | BindingFlags.NonPublic);
+                FieldInfo ruleField = typeof(RegularUtil).GetField(ruleName, BindingFlags.Static | BindingFlags.NonPublic);
 
-                if (ruleFeild != null)
+                if (ruleField != null)
                 {
-                    string rule = ruleFeild.GetValue(null).ToString();
+                    string rule = ruleField.GetValue(null).ToString();
 
                     // A null obj is checked as an empty string here, whereas the single-rule
                     // methods below call obj.ToString() directly and throw on null.

@@ -40,7 +40,7 @@ namespace Innovation.FWK.Common.Util
 
                 if (type == null)
                 {
-                    Log.WriteLine(LogSeverityType.ERROR, "FWK", "Service Type [{0}] is invalid.", item.Name);
+                    Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, "Service Type [{0}] is invalid.", item.Name);
                     _countFailure++;
                     continue;
                 }
@@ -78,7 +78,7 @@ namespace Innovation.FWK.Common.Util
             {
                 host.Open();
 
-                Log.WriteLine(LogSeverityType.INFO, "FWK", "{0} startup Success.", host.Description.Name);
+                Log.WriteLine(LogSeverityType.INFO, Consts.LOG_TAG.FRAMEWORK, "{0} startup Success.", host.Description.Name);
 
                 _countSuccess++;
                 // A host is added only after Open succeeds, so CloseAllServices only closes hosts
@@ -87,8 +87,8 @@ namespace Innovation.FWK.Common.Util
             }
             catch (Exception ex)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", "{0} startup Failure", host.Description.Name);
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", ex);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, "{0} startup Failure", host.Description.Name);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, ex);
                 host.Abort();
                 _countFailure++;
             }

@@ -21,10 +21,10 @@ namespace Innovation.FWK.Common.Util
         {
             // GetEvent with only a name searches public events, so an unknown or non-public event
             // name is skipped without error and obj keeps its handlers.
-            EventInfo controlClickEvent = obj.GetType().GetEvent(eventName);
-            if (controlClickEvent != null)
+            EventInfo eventInfo = obj.GetType().GetEvent(eventName);
+            if (eventInfo != null)
             {
-                controlClickEvent.AddEventHandler(obj, handler);
+                eventInfo.AddEventHandler(obj, handler);
             }
         }
 
@@ -143,15 +143,15 @@ namespace Innovation.FWK.Common.Util
                     propertyValue = property.GetValue(source, null);
                     if (HasProperty(target, propertyName))
                     {
-                        PropertyInfo property2 = GetProperty(target, propertyName);
+                        PropertyInfo targetProperty = GetProperty(target, propertyName);
 
-                        if (property2.CanWrite && !excludeTypes.Contains(property2.PropertyType)) property2.SetValue(target, propertyValue, null);
+                        if (targetProperty.CanWrite && !excludeTypes.Contains(targetProperty.PropertyType)) targetProperty.SetValue(target, propertyValue, null);
                     }
                 }
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
         }
@@ -171,15 +171,15 @@ namespace Innovation.FWK.Common.Util
                     propertyValue = property.GetValue(source, null);
                     if (HasProperty(target, propertyName))
                     {
-                        PropertyInfo property2 = GetProperty(target, propertyName);
+                        PropertyInfo targetProperty = GetProperty(target, propertyName);
 
-                        if (property2.CanWrite) property2.SetValue(target, propertyValue, null);
+                        if (targetProperty.CanWrite) targetProperty.SetValue(target, propertyValue, null);
                     }
                 }
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
         }
@@ -209,7 +209,7 @@ namespace Innovation.FWK.Common.Util
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
         }
@@ -229,7 +229,7 @@ namespace Innovation.FWK.Common.Util
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
         }
@@ -252,7 +252,7 @@ namespace Innovation.FWK.Common.Util
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
         }
@@ -278,7 +278,7 @@ namespace Innovation.FWK.Common.Util
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
         }
@@ -298,7 +298,7 @@ namespace Innovation.FWK.Common.Util
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
         }
@@ -321,7 +321,7 @@ namespace Innovation.FWK.Common.Util
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
         }
@@ -340,13 +340,11 @@ namespace Innovation.FWK.Common.Util
             {
                 Type type = GetType(dllFileName, className);
 
-                object result = InvokeStaticMethod(type, methodName, args);
-
-                return result;
+                return InvokeStaticMethod(type, methodName, args);
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
         }
@@ -357,13 +355,11 @@ namespace Innovation.FWK.Common.Util
             {
                 Type type = GetType(dllFileName, className);
 
-                object result = InvokeStaticMethod(type, methodName, argsTypes, args);
-
-                return result;
+                return InvokeStaticMethod(type, methodName, argsTypes, args);
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
         }
@@ -384,13 +380,11 @@ namespace Innovation.FWK.Common.Util
                 // null target also requires the method to be static.
                 MethodInfo method = type.GetMethod(methodName);
 
-                object result = method.Invoke(null, args);
-
-                return result;
+                return method.Invoke(null, args);
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
         }
@@ -403,13 +397,11 @@ namespace Innovation.FWK.Common.Util
                 // null and the Invoke below fails.
                 MethodInfo method = type.GetMethod(methodName, argsTypes);
 
-                object result = method.Invoke(null, args);
-
-                return result;
+                return method.Invoke(null, args);
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
         }
@@ -588,7 +580,7 @@ namespace Innovation.FWK.Common.Util
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
 
@@ -615,7 +607,7 @@ namespace Innovation.FWK.Common.Util
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
 
@@ -675,7 +667,7 @@ namespace Innovation.FWK.Common.Util
             }
             catch (Exception e)
             {
-                Log.WriteLine(LogSeverityType.ERROR, "FWK", e);
+                Log.WriteLine(LogSeverityType.ERROR, Consts.LOG_TAG.FRAMEWORK, e);
                 throw e;
             }
         }
@@ -773,7 +765,7 @@ namespace Innovation.FWK.Common.Util
         /// </summary>
         public static PropertyInfo GetProperty(Type type, Type attributeType, Func<object, bool> compareProcedure)
         {
-            PropertyInfo _return = null;
+            PropertyInfo result = null;
 
             PropertyInfo[] propertyArray = GetProperties(type);
 
@@ -786,13 +778,13 @@ namespace Innovation.FWK.Common.Util
 
                     if (compareProcedure.Invoke(attribute))
                     {
-                        _return = property;
+                        result = property;
                         break;
                     }
                 }
             }
 
-            return _return;
+            return result;
         }
 
         public static PropertyInfo[] GetProperties(object obj, Type attributeType)

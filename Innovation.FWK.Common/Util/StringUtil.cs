@@ -20,12 +20,12 @@ namespace Innovation.FWK.Common.Util
         {
             // Each part goes through Convert.ToInt32, so an empty part throws FormatException:
             // "1,,2" fails, while "1, 2,3" gives [1, 2, 3] because surrounding spaces are allowed.
-            string[] souceArray = source.Split(new char[] { separator });
-            int[] targetArray = new int[souceArray.Length];
+            string[] sourceArray = source.Split(new char[] { separator });
+            int[] targetArray = new int[sourceArray.Length];
 
-            for (int i = 0; i < souceArray.Length; i++)
+            for (int i = 0; i < sourceArray.Length; i++)
             {
-                targetArray[i] = Convert.ToInt32(souceArray[i]);
+                targetArray[i] = Convert.ToInt32(sourceArray[i]);
             }
 
             return targetArray;
@@ -38,9 +38,7 @@ namespace Innovation.FWK.Common.Util
         /// <returns></returns>
         public static byte[] StringToBytes(string source)
         {
-            byte[] result = StringToBytes(source, UTF8Encoding.UTF8);
-
-            return result;
+            return StringToBytes(source, UTF8Encoding.UTF8);
         }
 
         /// <summary>
@@ -51,9 +49,7 @@ namespace Innovation.FWK.Common.Util
         /// <returns></returns>
         public static byte[] StringToBytes(string source, Encoding encoding)
         {
-            byte[] result = encoding.GetBytes(source);
-
-            return result;
+            return encoding.GetBytes(source);
         }
 
         /// <summary>
@@ -63,9 +59,7 @@ namespace Innovation.FWK.Common.Util
         /// <returns>string</returns>
         public static string BytesToString(byte[] bytes)
         {
-            string result = BytesToString(bytes, UTF8Encoding.UTF8);
-
-            return result;
+            return BytesToString(bytes, UTF8Encoding.UTF8);
         }
 
         /// <summary>
@@ -155,9 +149,7 @@ namespace Innovation.FWK.Common.Util
         {
             // The bytes are read as UTF-16 characters up to a two-byte zero, not decoded as 8-bit
             // text like the other overloads.
-            string result = new string((char*)pointer);
-
-            return result;
+            return new string((char*)pointer);
         }
 
         /// <summary>
@@ -168,9 +160,7 @@ namespace Innovation.FWK.Common.Util
         public unsafe static string PointToString(sbyte* pointer)
         {
             // Decoded with the system's default ANSI code page up to the first zero byte.
-            string result = new string(pointer);
-
-            return result;
+            return new string(pointer);
         }
 
         /// <summary>
@@ -250,7 +240,7 @@ namespace Innovation.FWK.Common.Util
             // Each {name} in format must be followed by one delimiter character, except the last,
             // which takes the rest of source. For source "a=1;b=2" and format "a={x};b={y}" the
             // result is ["1", "2"].
-            List<string> _return = new List<string>();
+            List<string> result = new List<string>();
 
             int idx1 = 0, idx2 = 0;
             string tempSource = source;
@@ -262,7 +252,7 @@ namespace Innovation.FWK.Common.Util
 
                 if (idx1 >= 0 && idx2 >= 0)
                 {
-                    #region Get temp and _return.
+                    #region Get temp and result.
 
                     idx2++;
 
@@ -304,7 +294,7 @@ namespace Innovation.FWK.Common.Util
                     }
                     #endregion
 
-                    _return.Add(temp);
+                    result.Add(temp);
                 }
                 else
                 {
@@ -312,7 +302,7 @@ namespace Innovation.FWK.Common.Util
                 }
             }
 
-            return _return;
+            return result;
         }
     }
 }

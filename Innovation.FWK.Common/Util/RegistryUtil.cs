@@ -42,7 +42,7 @@ namespace Innovation.FWK.Common.Util
         /// <returns></returns>
         public static Dictionary<string, string> GetProperties(RegistryKey mainKey, string subKeyName)
         {
-            Dictionary<string, string> property = new Dictionary<string, string>();
+            Dictionary<string, string> properties = new Dictionary<string, string>();
             // Any failure, including a missing subkey (where subKey is null), returns an empty
             // dictionary and never a partial one.
             try
@@ -52,17 +52,17 @@ namespace Innovation.FWK.Common.Util
                 foreach (string propertyName in propertyNames)
                 {
                     object propertyValue = subKey.GetValue(propertyName);
-                    if (propertyValue != null) property.Add(propertyName, propertyValue.ToString());
+                    if (propertyValue != null) properties.Add(propertyName, propertyValue.ToString());
                 }
                 subKey.Close();
             }
             catch (Exception ex)
             {
-                Log.WriteLine(LogSeverityType.WARN, "FWK", ex);
-                property.Clear();
+                Log.WriteLine(LogSeverityType.WARN, Consts.LOG_TAG.FRAMEWORK, ex);
+                properties.Clear();
             }
 
-            return property;
+            return properties;
         }
     }
 }

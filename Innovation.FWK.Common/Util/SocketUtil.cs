@@ -71,7 +71,7 @@ namespace Innovation.FWK.Common.Util
                 {
                     if (fullReceivedCount != length)
                     {
-                        Log.WriteLine(LogSeverityType.WARN, "FWK", "Socket Receive Data's length is 0!");
+                        Log.WriteLine(LogSeverityType.WARN, Consts.LOG_TAG.FRAMEWORK, "Socket Receive Data's length is 0!");
                         // When the connection closes before length bytes arrive, the bytes already
                         // received are discarded and an empty array is returned.
                         return new byte[0];

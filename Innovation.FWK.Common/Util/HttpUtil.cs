@@ -18,7 +18,7 @@ namespace Innovation.FWK.Common.Util
         /// <summary>
         /// Applied as the per-host connection limit in SendRequest.
         /// </summary>
-        private static int __retryCount = 50;
+        private static int __connectionLimit = 50;
 
         private static string __accept = "application/x-ms-application, image/jpeg, application/xaml+xml, image/gif, image/pjpeg, application/x-ms-xbap, application/vnd.ms-excel, application/vnd.ms-powerpoint, application/msword, */*";
         private static string __userAgent = "Mozilla/4.0 (compatible; MSIE 8.0; Windows NT 6.1; Trident/4.0)";
@@ -27,16 +27,16 @@ namespace Innovation.FWK.Common.Util
         /// <summary>
         /// Init http utility when not use cookies
         /// </summary>
-        /// <param name="retryCount">retry count when senf request failed</param>
+        /// <param name="connectionLimit">most connections open at once to one host</param>
         /// <param name="accept">client accepted format</param>
         /// <param name="userAgent">client type</param>
         /// <param name="contentType">content type</param>
-        public static void InitializeUtil(int retryCount, string accept, string userAgent, string contentType)
+        public static void InitializeUtil(int connectionLimit, string accept, string userAgent, string contentType)
         {
             // Re-initializing drops all stored cookies.
             __cookies = new CookieContainer();
             
-            __retryCount = retryCount;
+            __connectionLimit = connectionLimit;
             __accept = accept;
             __userAgent = userAgent;
             __contentType = contentType;
@@ -85,7 +85,7 @@ namespace Innovation.FWK.Common.Util
                     // The referer is the request URL itself.
                     request.Referer = url;
                     request.CookieContainer = __cookies;
-                    request.ServicePoint.ConnectionLimit = __retryCount;
+                    request.ServicePoint.ConnectionLimit = __connectionLimit;
                     request.Accept = __accept;
                     request.UserAgent = __userAgent;
                     

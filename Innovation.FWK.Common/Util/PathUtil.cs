@@ -64,8 +64,7 @@ namespace Innovation.FWK.Common.Util
         /// <returns></returns>
         public static string GenerateAbsPath(params string[] paths)
         {
-            string path = ApplicationUtil.GetBaseDirectory();
-            string result = path;
+            string result = ApplicationUtil.GetBaseDirectory();
 
             foreach (string p in paths)
             {
