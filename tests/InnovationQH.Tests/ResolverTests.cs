@@ -45,7 +45,7 @@ public class ResolverTests
             + "<stovebox><slot slot=\"0\" stove=\"1\" slottype=\"normal\" locktime=\"600\" btime=\"1300000000\" id=\"103\" type=\"1\" opuin2=\"20001\" />"
             + "<slot slot=\"1\" stove=\"1\" slottype=\"steal\" opuin=\"0\" id=\"0\" /></stovebox></QQHOME>";
         AccountInfo account = QEN.CurrentAccount;
-        UserInfo own = ActionUtil.ResolveMainPage(StandIn.Xml(page), MainPageType.Account);
+        UserInfo own = ActionUtil.ResolveMainPage(StandIn.Xml(page), MainPageType.Mine);
         Assert.Same(account, own);
         Assert.Equal(("玩家", "帅哥", 1000, 5, true, 3), (own.NickName, own.Gender, own.Money, own.Level, own.IsRedVip, own.RandomNum));
         Assert.Equal(Local(1300000000), own.RegistryTime);
@@ -64,7 +64,7 @@ public class ResolverTests
         Assert.Equal((-1, (StoveCardInfo)null), (own.StoveList[1].Type, own.StoveList[1].Card));
         Assert.Equal(("20001", true), (own.FriendId, own.IsNeedAddition));
 
-        UserInfo friend = ActionUtil.ResolveMainPage(StandIn.Xml("<QQHOME code=\"0\"><user nick=\"小明\" sex=\"0\" /><stovebox><slot slot=\"0\" opuin2=\"0\" /></stovebox></QQHOME>"), MainPageType.FriendMainPage);
+        UserInfo friend = ActionUtil.ResolveMainPage(StandIn.Xml("<QQHOME code=\"0\"><user nick=\"小明\" sex=\"0\" /><stovebox><slot slot=\"0\" opuin2=\"0\" /></stovebox></QQHOME>"), MainPageType.Others);
         Assert.NotSame(account, friend);
         Assert.Equal(("小明", "美女", false), (friend.NickName, friend.Gender, friend.IsNeedAddition));
         Assert.Equal("玩家", account.NickName);

@@ -8,9 +8,6 @@ namespace Innovation.QH.Common.Enums
     public enum MainPageType
     {
         Mine,
-        Others,
-        MyMainPage = Mine,
-        Account = Mine,
-        FriendMainPage = Others
+        Others
     }
 }

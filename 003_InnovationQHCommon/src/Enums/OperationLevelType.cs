@@ -13,12 +13,6 @@ namespace Innovation.QH.Common.Enums
 
         Failure = 4,
 
-        Success = 8,
-
-        GENERAL = Success,
-
-        INFO = Normal,
-
-        ERROR = Failure
+        Success = 8
     }
 }

@@ -21,6 +21,8 @@ namespace Innovation.QH.Client.Actions
     using Innovation.FWK.Common.CoreType;
     using Innovation.FWK.Common.Util;
     using Innovation.QH.Common.Biz;
+    using Innovation.QH.Common.Const;
+    using Innovation.QH.Common.Consts;
     using Innovation.QH.Common.CoreType;
     using Innovation.QH.Common.Enums;
     using Innovation.QH.Client.Util;
@@ -239,7 +241,7 @@ namespace Innovation.QH.Client.Actions
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取卡友列表发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取卡友列表发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -253,11 +255,11 @@ namespace Innovation.QH.Client.Actions
             ActionResult r = new ActionResult();
             // Leaving friendId null selects the player's own page. Any non-null value, even an
             // empty string, selects the friend page and sends opuin.
-            MainPageType type = (friendId == null) ? MainPageType.MyMainPage : MainPageType.FriendMainPage;
+            MainPageType type = (friendId == null) ? MainPageType.Mine : MainPageType.Others;
             string requestUrl = String.Format("http://card.show.qq.com/cgi-bin/card_user_mainpage?g_tk={0}", PasswordUtil.GetGtk());
             // The own page posts only uin. A friend page also posts the friend as opuin: myId 1
             // with friendId 2 gives uin=1&opuin=2.
-            string dataContent = (type == MainPageType.MyMainPage) ? String.Format("uin={0}", myId) : String.Format("uin={0}&opuin={1}", myId, friendId);
+            string dataContent = (type == MainPageType.Mine) ? String.Format("uin={0}", myId) : String.Format("uin={0}&opuin={1}", myId, friendId);
 
             HttpRequestResult rs = HttpUtil.SendRequest("POST", requestUrl, dataContent);
 
@@ -280,22 +282,22 @@ namespace Innovation.QH.Client.Actions
                         // chosen above. The UserInfo it returns becomes Data.
                         UserInfo account = ActionUtil.ResolveMainPage(root, type);
                         r.Data = account;
-                        QEN.AddOperationRecord(TAG, OperationLevelType.INFO, "获取主页信息成功。");
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Normal, "获取主页信息成功。");
                     }
                     else
                     {
-                        QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取主页信息失败，[{0}]{1}。", r.Code, r.Message);
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取主页信息失败，[{0}]{1}。", r.Code, r.Message);
                     }
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取主页信息失败，无法取得有效数据。");
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取主页信息失败，无法取得有效数据。");
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取主页信息发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取主页信息发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -331,22 +333,22 @@ namespace Innovation.QH.Client.Actions
                         // The friend id is passed on to ActionUtil.ResolveMainPageAddition, and
                         // whatever that returns becomes Data unchanged.
                         r.Data = ActionUtil.ResolveMainPageAddition(root, friendId);
-                        QEN.AddOperationRecord(TAG, OperationLevelType.INFO, "获取主页附加信息成功。");
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Normal, "获取主页附加信息成功。");
                     }
                     else
                     {
-                        QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取主页附加信息失败，[{0}]{1}。", r.Code, r.Message);
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取主页附加信息失败，[{0}]{1}。", r.Code, r.Message);
                     }
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取主页附加信息失败，无法取得有效数据。");
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取主页附加信息失败，无法取得有效数据。");
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取主页信息发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取主页信息发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -391,22 +393,22 @@ namespace Innovation.QH.Client.Actions
                     r.Data = list;
                     if (list.Count > 0)
                     {
-                        QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "获取分享礼物列表成功。");
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Success, "获取分享礼物列表成功。");
                     }
                     else
                     {
-                        QEN.AddOperationRecord(TAG, OperationLevelType.INFO, "当前没有分享礼物。");
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Normal, "当前没有分享礼物。");
                     }
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取分享礼物列表失败，[{0}]{1}。", r.Code, r.Message);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取分享礼物列表失败，[{0}]{1}。", r.Code, r.Message);
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取分享礼物列表发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取分享礼物列表发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -433,7 +435,7 @@ namespace Innovation.QH.Client.Actions
                 }
                 if (r.Code == 0)
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "获取炼卡引导信息成功。");
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Success, "获取炼卡引导信息成功。");
 
                     XmlElement xmlCard = XmlUtil.GetXmlElement(root, "card");
                     StorageCardInfo card = ActionUtil.ResolveStorageCardInfo(xmlCard);
@@ -441,13 +443,13 @@ namespace Innovation.QH.Client.Actions
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取炼卡引导信息失败，[{0}]{1}。", r.Code, r.Message);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取炼卡引导信息失败，[{0}]{1}。", r.Code, r.Message);
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取炼卡引导信息发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取炼卡引导信息发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -511,9 +513,9 @@ namespace Innovation.QH.Client.Actions
                 // Splitting on '\n' alone leaves a trailing '\r' on each line when the file uses
                 // CRLF endings.
                 string[] lines = rs.Data.Split('\n');
-                // sign -1 means no section is active, so lines before the first marker are
+                // section -1 means no section is active, so lines before the first marker are
                 // skipped.
-                int sign = -1;
+                int section = -1;
 
                 // Both lists are cleared only after a successful download, so a failed request
                 // keeps the previous themes and rewards.
@@ -532,27 +534,27 @@ namespace Innovation.QH.Client.Actions
                     // these names is taken as a marker.
                     if (line.Contains("theme_compose_list"))
                     {
-                        sign = 0;
+                        section = 0;
                     }
                     else if (line.Contains("theme_card_list"))
                     {
-                        sign = 1;
+                        section = 1;
                     }
                     else if (line.Contains("gift_list"))
                     {
-                        sign = 2;
+                        section = 2;
                     }
                     else if (line.Contains("card_list"))
                     {
-                        sign = 3;
+                        section = 3;
                     }
                     else if (line.Contains("//"))
                     {
-                        sign = -1;
+                        section = -1;
                     }
                     else
                     {
-                        switch (sign)
+                        switch (section)
                         {
                             case 0:
                                 // The return values of these resolvers are not used here. Each
@@ -621,7 +623,7 @@ namespace Innovation.QH.Client.Actions
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取好友列表发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取好友列表发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -657,17 +659,17 @@ namespace Innovation.QH.Client.Actions
                         var theme = ActionUtil.ResolveCompletedThemeInfo(node);
                         list.Add(theme);
                     }
-                    QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "获取完成套卡信息成功。");
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Success, "获取完成套卡信息成功。");
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取完成套卡信息失败，[{0}]{1}。", r.Code, r.Message);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取完成套卡信息失败，[{0}]{1}。", r.Code, r.Message);
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取完成套卡信息发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取完成套卡信息发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -721,22 +723,22 @@ namespace Innovation.QH.Client.Actions
                         // The root goes to ActionUtil.ResolveDailyMissionInfo. Data is not set, so
                         // callers read the outcome only through code and message.
                         ActionUtil.ResolveDailyMissionInfo(root);
-                        QEN.AddOperationRecord(TAG, OperationLevelType.INFO, "获取主页信息成功。");
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Normal, "获取主页信息成功。");
                     }
                     else
                     {
-                        QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取日常任务列表失败，[{0}]{1}。", r.Code, r.Message);
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取日常任务列表失败，[{0}]{1}。", r.Code, r.Message);
                     }
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取日常任务列表失败，无法取得有效数据。");
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取日常任务列表失败，无法取得有效数据。");
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取日常任务列表发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取日常任务列表发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -766,17 +768,17 @@ namespace Innovation.QH.Client.Actions
                 if (r.Code == 0)
                 {
                     ActionUtil.ResolveCommitDailyMissionResult(account, root);
-                    QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "提交日常任务成功。");
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Success, "提交日常任务成功。");
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "提交日常任务失败，[{0}]{1}。", r.Code, r.Message);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "提交日常任务失败，[{0}]{1}。", r.Code, r.Message);
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "提交日常任务发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "提交日常任务发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -800,12 +802,12 @@ namespace Innovation.QH.Client.Actions
             {
                 ActionUtil.ResolveMarketCardList(rs.Data);
                 r.AddProperty("code", 0);
-                QEN.AddOperationRecord(TAG, OperationLevelType.INFO, "获取商店卡片列表成功。");
+                QEN.AddOperationRecord(TAG, OperationLevelType.Normal, "获取商店卡片列表成功。");
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "获取商店卡片列表发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "获取商店卡片列表发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -840,22 +842,22 @@ namespace Innovation.QH.Client.Actions
                     {
                         // Card names are used only in the log. r carries just the root attributes,
                         // and Data is left unset.
-                        QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "卡友交换卡片成功，【{0}】>【{1}】。", sourceCard.Name, targetCard.Name);
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Success, "卡友交换卡片成功，【{0}】>【{1}】。", sourceCard.Name, targetCard.Name);
                     }
                     else
                     {
-                        QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "卡友交换卡片失败，[{0}]{1}。", r.Code, r.Message);
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "卡友交换卡片失败，[{0}]{1}。", r.Code, r.Message);
                     }
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "卡友交换卡片失败，无法取得有效数据。", r.Code);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "卡友交换卡片失败，无法取得有效数据。", r.Code);
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "卡友交换卡片发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "卡友交换卡片发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -894,17 +896,17 @@ namespace Innovation.QH.Client.Actions
                 }
                 if (r.Code == 0)
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "商店交换卡片 【{0}】 ×{1} 成功。", targetCard.Name, sourceCards.Length);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Success, "商店交换卡片 【{0}】 ×{1} 成功。", targetCard.Name, sourceCards.Length);
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "商店交换卡片失败，[{0}]{1}。", r.Code, r.Message);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "商店交换卡片失败，[{0}]{1}。", r.Code, r.Message);
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "商店交换卡片发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "商店交换卡片发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -917,14 +919,14 @@ namespace Innovation.QH.Client.Actions
         /// 移动卡片至指定地点。
         /// </summary>
         /// <param name="exchangeType">0：保险柜，1：换卡箱。</param>
-        public static ActionResult ExchangeCardFromStorage(string accId, int exchangeType, StorageCardInfo card, int tarIndex)
+        public static ActionResult ExchangeCardFromStorage(string accId, int exchangeType, StorageCardInfo card, int targetIndex)
         {
             ActionResult r = new ActionResult();
             string requestUrl = String.Format("http://card.show.qq.com/cgi-bin/card_user_storage_exchange?g_tk={0}", PasswordUtil.GetGtk());
             // Only slot numbers are sent: src is the card's current SlotIndex and dest is
-            // tarIndex. The card's Id and Location are not posted, so SlotIndex must describe
+            // targetIndex. The card's Id and Location are not posted, so SlotIndex must describe
             // where the card is now.
-            string dataContent = String.Format("uin={0}&type={1}&src={2}&dest={3}", accId, exchangeType, card.SlotIndex, tarIndex);
+            string dataContent = String.Format("uin={0}&type={1}&src={2}&dest={3}", accId, exchangeType, card.SlotIndex, targetIndex);
 
             HttpRequestResult rs = HttpUtil.SendRequest("POST", requestUrl, dataContent);
 
@@ -939,17 +941,17 @@ namespace Innovation.QH.Client.Actions
                 {
                     // exchangeType 0 is logged as the safe box, and any other value as the
                     // exchange box.
-                    QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "移动卡片 【{0}】 至{1}成功。", card.Name, exchangeType == 0 ? "保险箱" : "换卡箱");
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Success, "移动卡片 【{0}】 至{1}成功。", card.Name, exchangeType == EXCHANGE_TYPE.DEPOSIT ? "保险箱" : "换卡箱");
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "移动卡片失败，[{0}]{1}。", r.Code, r.Message);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "移动卡片失败，[{0}]{1}。", r.Code, r.Message);
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "移动卡片发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "移动卡片发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -978,17 +980,17 @@ namespace Innovation.QH.Client.Actions
                     // On success the same root is read into QEN.CurrentAccount, so the account's
                     // fields reflect the reply to the sale.
                     ActionUtil.ResolveAccountInfo(root, QEN.CurrentAccount);
-                    QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "出售卡片 【{0}】 成功。", card.Name);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Success, "出售卡片 【{0}】 成功。", card.Name);
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "出售卡片失败，[{0}]{1}。", r.Code, r.Message);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "出售卡片失败，[{0}]{1}。", r.Code, r.Message);
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "出售卡片发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "出售卡片发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -1023,21 +1025,21 @@ namespace Innovation.QH.Client.Actions
                     List<StorageCardInfo> list = new List<StorageCardInfo>();
                     foreach (XmlElement card in cards)
                     {
-                        StorageCardInfo obj = ActionUtil.ResolveStorageCardInfo(card);
-                        list.Add(obj);
-                        QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, String.Format("抽取卡片 【{0}】 成功。", obj.Name));
+                        StorageCardInfo drawnCard = ActionUtil.ResolveStorageCardInfo(card);
+                        list.Add(drawnCard);
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Success, String.Format("抽取卡片 【{0}】 成功。", drawnCard.Name));
                     }
                     r.Data = list;
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, String.Format("抽取卡片失败，[{0}]{1}。", r.Code, r.Message));
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, String.Format("抽取卡片失败，[{0}]{1}。", r.Code, r.Message));
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "抽取卡片发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "抽取卡片发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -1075,20 +1077,20 @@ namespace Innovation.QH.Client.Actions
                         StorageCardInfo card = ActionUtil.ResolveStorageCardInfo(xmlCard);
                         // Location is set to 0 on the returned card whatever the reply contained,
                         // so callers always see the bought card at location 0.
-                        card.Location = 0;
+                        card.Location = LOCATION.CHANGE_BOX;
                         r.Data = card;
-                        QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "购买卡片 【{0}】 成功。", card.Name);
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Success, "购买卡片 【{0}】 成功。", card.Name);
                     }
                     else
                     {
-                        QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "购买卡片失败，[{0}]{1}。", r.Code, r.Message);
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "购买卡片失败，[{0}]{1}。", r.Code, r.Message);
                     }
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "购买卡片发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "购买卡片发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -1109,7 +1111,7 @@ namespace Innovation.QH.Client.Actions
             // stoveType 1 uses the refined-card endpoint with the player's own id. Any other value
             // uses the second endpoint and adds card.FriendId as opuin. In both cases slotid is
             // the stove card's SlotIndex.
-            if (stoveType == 1)
+            if (stoveType == STOVE_TYPE.MINE)
             {
                 requestUrl = String.Format("http://card.show.qq.com/cgi-bin/card_stove_refinedcard_get?g_tk={0}", gtk);
                 dataContent = String.Format("uin={0}&slotid={1}&slottype=1&ver=1", accId, card.SlotIndex);
@@ -1137,33 +1139,33 @@ namespace Innovation.QH.Client.Actions
                     XmlElement xmlCard = XmlUtil.GetXmlElement(root, "card");
                     if (xmlCard != null)
                     {
-                        StorageCardInfo rCard = ActionUtil.ResolveStorageCardInfo(xmlCard);
-                        list.Add(rCard);
-                        QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "取出炼制完成卡片 【{0}】 成功。", card.Name);
+                        StorageCardInfo refinedCard = ActionUtil.ResolveStorageCardInfo(xmlCard);
+                        list.Add(refinedCard);
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Success, "取出炼制完成卡片 【{0}】 成功。", card.Name);
                     }
                     XmlElement xmlRuneCard = XmlUtil.GetXmlElement(root, "bj_card");
                     if (xmlRuneCard != null)
                     {
-                        StorageCardInfo mCard = ActionUtil.ResolveStorageCardInfo(xmlRuneCard);
+                        StorageCardInfo runeCard = ActionUtil.ResolveStorageCardInfo(xmlRuneCard);
                         // The bj_card element is kept only when its Id is above zero, so an
                         // element carrying Id 0 adds nothing to the list.
-                        if (mCard.Id > 0)
+                        if (runeCard.Id > 0)
                         {
-                            list.Add(mCard);
-                            QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "额外获得卡片 【{0}】。", mCard.Name);
+                            list.Add(runeCard);
+                            QEN.AddOperationRecord(TAG, OperationLevelType.Success, "额外获得卡片 【{0}】。", runeCard.Name);
                         }
                     }
                     r.Data = list;
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "取出炼制完成卡片失败，[{0}]{1}。", r.Code, r.Message);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "取出炼制完成卡片失败，[{0}]{1}。", r.Code, r.Message);
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "取出炼制完成卡片发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "取出炼制完成卡片发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -1178,7 +1180,7 @@ namespace Innovation.QH.Client.Actions
             int gtk = PasswordUtil.GetGtk();
             // Same stoveType switch as GetRefinedCard: 1 picks the refine endpoint and any other
             // value the second one. Here accId is sent only as opuin, never as uin.
-            if (stoveType == 1)
+            if (stoveType == STOVE_TYPE.MINE)
             {
                 requestUrl = String.Format("http://card.show.qq.com/cgi-bin/card_stove_refine?g_tk={0}", gtk);
             }
@@ -1224,17 +1226,17 @@ namespace Innovation.QH.Client.Actions
                             StoveCardInfo card = ActionUtil.ResolveStoveCardInfo(xmlCard);
                             r.Data = card;
                         }
-                        QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "放入卡片 【{0}】 至炼卡炉成功。", targetCard.Name);
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Success, "放入卡片 【{0}】 至炼卡炉成功。", targetCard.Name);
                     }
                     else
                     {
-                        QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "放入卡片至炼卡炉失败，[{0}]{1}。", r.Code, r.Message);
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "放入卡片至炼卡炉失败，[{0}]{1}。", r.Code, r.Message);
                     }
                 }
                 else
                 {
                     r.AddProperty("code", rs.StatusCode);
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "放入卡片至炼卡炉发生服务器通讯错误，{0}。", r.Code);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "放入卡片至炼卡炉发生服务器通讯错误，{0}。", r.Code);
                 }
             }
             return r;
@@ -1269,17 +1271,17 @@ namespace Innovation.QH.Client.Actions
                 {
                     // gift.Money appears only in this log line. No account field is changed in
                     // this method.
-                    QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "接收分享礼物成功，金币增加 {0}。", gift.Money);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Success, "接收分享礼物成功，金币增加 {0}。", gift.Money);
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "接收分享礼物失败，[{0}]{1}。", r.Code, r.Message);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "接收分享礼物失败，[{0}]{1}。", r.Code, r.Message);
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "接收分享礼物发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "接收分享礼物发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -1311,18 +1313,18 @@ namespace Innovation.QH.Client.Actions
                         // The reward card is resolved from the root and named in the log line.
                         // r.Data is not set.
                         CardInfo card = ActionUtil.ResolveAddCollectionResult(root);
-                        QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "提交套卡 【{0}】 成功，获取奖励卡片【{1}】。", theme.ThemeName, card.Name);
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Success, "提交套卡 【{0}】 成功，获取奖励卡片【{1}】。", theme.ThemeName, card.Name);
                     }
                     else
                     {
-                        QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "提交套卡失败，[{0}]{1}。", r.Code, r.Message);
+                        QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "提交套卡失败，[{0}]{1}。", r.Code, r.Message);
                     }
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "提交套卡发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "提交套卡发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }
@@ -1347,17 +1349,17 @@ namespace Innovation.QH.Client.Actions
             // IndexOutOfRangeException before any request.
             switch (actionId)
             {
-                case 1:
+                case PAVILION_ACTION_ID.RETRIEVAL:
                     dataContent = String.Format("act={0}&opuin={1}", actionId, accId);
                     actionName = "珍藏阁读取";
                     break;
-                case 2:
+                case PAVILION_ACTION_ID.REFINE:
                     // For example, actionId 2 with options 3, 101, 7 posts
                     // act=2&puzi_id=3&card_id=101&slot_id=7.
                     dataContent = String.Format("act={0}&puzi_id={1}&card_id={2}&slot_id={3}", actionId, options[0], options[1], options[2]);
                     actionName = "珍藏阁炼制";
                     break;
-                case 5:
+                case PAVILION_ACTION_ID.REAP:
                     dataContent = String.Format("act={0}&puzi_id={1}", actionId, options[0]);
                     actionName = "珍藏阁收获";
                     break;
@@ -1373,7 +1375,7 @@ namespace Innovation.QH.Client.Actions
                 r.AddProperty("message", json.Value<string>("desc"));
                 if (r.Code == 0)
                 {
-                    if (actionId == 2)
+                    if (actionId == PAVILION_ACTION_ID.REFINE)
                     {
                         // For action 2 the card and slot ids that were sent are added to the
                         // parsed JSON, so ResolvePavilionActionResult sees them next to the
@@ -1383,19 +1385,19 @@ namespace Innovation.QH.Client.Actions
                         json.Add("slot_id", options[2]);
                     }
                     ActionUtil.ResolvePavilionActionResult(actionId, json);
-                    QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "{0}成功。", actionName);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Success, "{0}成功。", actionName);
                 }
                 else
                 {
                     // The format arguments are ordered code, message, name, so actionName is
                     // passed last although it is printed first.
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "执行{2}失败，[{0}]{1}。", r.Code, r.Message, actionName);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "执行{2}失败，[{0}]{1}。", r.Code, r.Message, actionName);
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "执行{1}发生服务器通讯错误，{0}。", r.Code, actionName);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "执行{1}发生服务器通讯错误，{0}。", r.Code, actionName);
             }
             return r;
         }
@@ -1423,11 +1425,11 @@ namespace Innovation.QH.Client.Actions
                     // FlopNum 17.
                     account.FlopNum = 20 - json.Value<int>("day_get_fp");
                     // 获取物品内容。
-                    string type_count_id = json.Value<string>("pack_str");
+                    string pack = json.Value<string>("pack_str");
                     // pack_str is split on '_' into integers. Field 0 is the reward type and field
                     // 2 the amount, and field 1 is never read. A string with fewer than three
                     // fields throws here.
-                    int[] props = StringUtil.SplitToIntArray(type_count_id, '_');
+                    int[] props = StringUtil.SplitToIntArray(pack, '_');
                     int type = props[0];
                     string typeName = String.Empty;
                     int value = props[2];
@@ -1461,17 +1463,17 @@ namespace Innovation.QH.Client.Actions
                         case 45:
                             break;
                     }
-                    QEN.AddOperationRecord(TAG, OperationLevelType.GENERAL, "翻牌成功，获取到【{0} {1}】。", value, typeName);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Success, "翻牌成功，获取到【{0} {1}】。", value, typeName);
                 }
                 else
                 {
-                    QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "翻牌失败，[{0}]{1}。", r.Code, r.Message);
+                    QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "翻牌失败，[{0}]{1}。", r.Code, r.Message);
                 }
             }
             else
             {
                 r.AddProperty("code", rs.StatusCode);
-                QEN.AddOperationRecord(TAG, OperationLevelType.ERROR, "翻牌发生服务器通讯错误，{0}。", r.Code);
+                QEN.AddOperationRecord(TAG, OperationLevelType.Failure, "翻牌发生服务器通讯错误，{0}。", r.Code);
             }
             return r;
         }

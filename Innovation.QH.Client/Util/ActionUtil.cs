@@ -12,6 +12,8 @@
 using Innovation.FWK.Common.Util;
 using Innovation.QH.Common;
 using Innovation.QH.Common.Biz;
+using Innovation.QH.Common.Const;
+using Innovation.QH.Common.Consts;
 using Innovation.QH.Common.CoreType;
 using Innovation.QH.Common.Enums;
 using Newtonsoft.Json;
@@ -50,10 +52,10 @@ namespace Innovation.QH.Client.Util
 
         public static UserInfo ResolveMainPage(XmlElement homeNode, MainPageType type)
         {
-            // For MainPageType.Account the account object held by QEN is filled in place, so
+            // For MainPageType.Mine the account object held by QEN is filled in place, so
             // anything already holding it sees the new values; for any other type a fresh UserInfo
             // is filled and returned.
-            UserInfo userInfo = type == MainPageType.Account ? QEN.CurrentAccount : new UserInfo();
+            UserInfo userInfo = type == MainPageType.Mine ? QEN.CurrentAccount : new UserInfo();
 
             // The foreach casts every child to XmlElement, so a text or comment node directly
             // under the home node throws InvalidCastException; elements are handled in document
@@ -136,20 +138,20 @@ namespace Innovation.QH.Client.Util
 
             foreach (XmlAttribute attr in runeNode.Attributes)
             {
-                string p = attr.Value;
+                string value = attr.Value;
                 switch (attr.Name)
                 {
                     case "id":
-                        rune.RuneId = ToInt32(p);
+                        rune.RuneId = ToInt32(value);
                         break;
                     case "name":
-                        rune.RuneName = p;
+                        rune.RuneName = value;
                         break;
                     case "price":
-                        rune.Price = ToInt32(p);
+                        rune.Price = ToInt32(value);
                         break;
                     case "exp":
-                        rune.Bonus = ToDouble(p);
+                        rune.Bonus = ToDouble(value);
                         break;
                 }
             }
@@ -173,21 +175,21 @@ namespace Innovation.QH.Client.Util
                 // one.
                 int rightIndex = line.LastIndexOf(']');
 
-                string[] sa = line.Substring(leftIndex, rightIndex - leftIndex).Split(',');
-                int themeId = ToInt32(sa[0]);
-                int slotId = ToInt32(sa[2]);
+                string[] fields = line.Substring(leftIndex, rightIndex - leftIndex).Split(',');
+                int themeId = ToInt32(fields[0]);
+                int slotId = ToInt32(fields[2]);
 
                 ThemeInfo theme = QEN.GetThemeById(themeId);
                 CardInfo card = theme.GetCardById(slotId);
 
                 card.Id = slotId;
-                card.State = ToInt32(sa[1]);
+                card.State = ToInt32(fields[1]);
                 // The three material IDs are appended to whatever the card's list already holds;
                 // nothing in this method clears it.
-                card.MaterialCardIds.Add(ToInt32(sa[3]));
-                card.MaterialCardIds.Add(ToInt32(sa[4]));
-                card.MaterialCardIds.Add(ToInt32(sa[5]));
-                card.CostSeconds = ToInt32(sa[6]);
+                card.MaterialCardIds.Add(ToInt32(fields[3]));
+                card.MaterialCardIds.Add(ToInt32(fields[4]));
+                card.MaterialCardIds.Add(ToInt32(fields[5]));
+                card.CostSeconds = ToInt32(fields[6]);
             }
         }
 
@@ -208,23 +210,23 @@ namespace Innovation.QH.Client.Util
                 // mission. The boundary must be written as "],[" with no spaces, and no field may
                 // hold a comma, because each entry is split on ',' and read by position 0 to 9.
                 line = line.Substring(leftIndex, rightIndex - leftIndex).Replace("'", "").Replace("],[", "$");
-                string[] sa = line.Split('$');
-                foreach (string item in sa)
+                string[] entries = line.Split('$');
+                foreach (string item in entries)
                 {
                     MissionInfo mission = new MissionInfo();
-                    string[] subSa = item.Split(',');
-                    mission.Id = ToInt32(subSa[0]);
-                    mission.Category = ToInt32(subSa[1]);
-                    mission.Name = subSa[2];
-                    mission.Description = subSa[3];
-                    mission.Money = ToInt32(subSa[4]);
-                    mission.Exp = ToInt32(subSa[5]);
-                    mission.Count = ToInt32(subSa[6]);
-                    mission.Price = ToInt32(subSa[7]);
+                    string[] fields = item.Split(',');
+                    mission.Id = ToInt32(fields[0]);
+                    mission.Category = ToInt32(fields[1]);
+                    mission.Name = fields[2];
+                    mission.Description = fields[3];
+                    mission.Money = ToInt32(fields[4]);
+                    mission.Exp = ToInt32(fields[5]);
+                    mission.Count = ToInt32(fields[6]);
+                    mission.Price = ToInt32(fields[7]);
                     // Enum.Parse accepts either a member name or its numeric text and throws for
                     // text that matches neither.
-                    mission.Type = (MissionType)Enum.Parse(typeof(MissionType), subSa[8]);
-                    mission.Mana = ToInt32(subSa[9]);
+                    mission.Type = (MissionType)Enum.Parse(typeof(MissionType), fields[8]);
+                    mission.Mana = ToInt32(fields[9]);
 
                     // Entries with an ID of 0 or less are parsed but not added, so a placeholder
                     // entry never reaches the list.
@@ -249,20 +251,20 @@ namespace Innovation.QH.Client.Util
 
                 foreach (XmlAttribute attr in childNode.Attributes)
                 {
-                    string p = attr.Value;
+                    string value = attr.Value;
                     switch (attr.Name)
                     {
                         case "mid":
-                            dailyMission.Id = ToInt32(p);
+                            dailyMission.Id = ToInt32(value);
                             break;
                         case "type":
-                            dailyMission.Type = ConvertUtil.ToEnum<MissionType>(p);
+                            dailyMission.Type = ConvertUtil.ToEnum<MissionType>(value);
                             break;
                         case "record":
-                            dailyMission.Count = ToInt32(p);
+                            dailyMission.Count = ToInt32(value);
                             break;
                         case "gift":
-                            dailyMission.IsCompleted = ToBoolean(p);
+                            dailyMission.IsCompleted = ToBoolean(value);
                             break;
                     }
                 }
@@ -294,51 +296,51 @@ namespace Innovation.QH.Client.Util
                 leftIndex = line.IndexOf('[');
                 rightIndex = line.LastIndexOf(']');
 
-                string str1 = line.Substring(0, leftIndex);
-                string str2 = line.Substring(leftIndex + 1, rightIndex - (leftIndex + 1));
-                string str3 = line.Substring(rightIndex + 1);
+                string headText = line.Substring(0, leftIndex);
+                string cardsText = line.Substring(leftIndex + 1, rightIndex - (leftIndex + 1));
+                string tailText = line.Substring(rightIndex + 1);
 
-                var sa1 = str1.Split(',');
-                // Positions in sa1: 0 theme ID, 1 name, 2 stars, 3 publish timestamp, 4 pick rate,
+                var headFields = headText.Split(',');
+                // Positions in headFields: 0 theme ID, 1 name, 2 stars, 3 publish timestamp, 4 pick rate,
                 // 5 enabled flag, 6 and 7 bonus money and exp, 8 color, 9 reward IDs, 10 text.
-                int themeId = Convert.ToInt32(sa1[0]);
+                int themeId = Convert.ToInt32(headFields[0]);
                 ThemeInfo theme = QEN.GetThemeById(themeId);
-                theme.Name = sa1[1];
+                theme.Name = headFields[1];
                 // The spell code is derived from the name assigned just above, so Name must be set
                 // before this line.
                 theme.SpellCode = CharacterUtil.GetSpellCodeString(theme.Name);
-                theme.Stars = Convert.ToInt32(sa1[2]);
-                theme.PublishTime = DateTimeUtil.ToLocalTime(Convert.ToInt64(sa1[3]));
-                theme.PickRate = Convert.ToInt32(sa1[4]);
+                theme.Stars = Convert.ToInt32(headFields[2]);
+                theme.PublishTime = DateTimeUtil.ToLocalTime(Convert.ToInt64(headFields[3]));
+                theme.PickRate = Convert.ToInt32(headFields[4]);
                 // Only the exact text "1" enables the theme; "0", "true" or an empty field all
                 // leave it disabled.
-                theme.IsEnabled = sa1[5] == "1" ? true : false;
-                theme.BonusMoney = Convert.ToInt32(sa1[6]);
-                theme.BonusExp = Convert.ToInt32(sa1[7]);
-                theme.ThemeColor = sa1[8];
-                theme.Text = sa1[10];
+                theme.IsEnabled = headFields[5] == "1";
+                theme.BonusMoney = Convert.ToInt32(headFields[6]);
+                theme.BonusExp = Convert.ToInt32(headFields[7]);
+                theme.ThemeColor = headFields[8];
+                theme.Text = headFields[10];
                 // Reward IDs are separated by '|' and everything from the first '#' on is cut off,
                 // so "3|7#9" gives [3, 7]; when the field is empty RewardIds keeps whatever it
                 // held before.
-                if (sa1[9].Length > 0)
+                if (headFields[9].Length > 0)
                 {
-                    string temp = sa1[9];
-                    if (temp.Contains('#'))
+                    string rewardText = headFields[9];
+                    if (rewardText.Contains('#'))
                     {
-                        temp = temp.Substring(0, temp.IndexOf('#'));
+                        rewardText = rewardText.Substring(0, rewardText.IndexOf('#'));
                     }
-                    theme.RewardIds = new List<int>(ConvertUtil.StringArrayToIntArray(temp.Split('|')));
+                    theme.RewardIds = new List<int>(ConvertUtil.StringArrayToIntArray(rewardText.Split('|')));
                 }
 
 
 
-                // str3 starts right after the inner ']', so when a comma follows that bracket, as
-                // in "],2,5,100,30", sa2[0] is empty and the read fields begin at index 1.
-                var sa2 = str3.Split(',');
-                theme.Type = Convert.ToInt32(sa2[1]);
-                theme.Version = Convert.ToInt32(sa2[2]);
-                theme.Time = DateTimeUtil.ToLocalTime(Convert.ToInt64(sa2[3]));
-                theme.OffTime = Convert.ToInt32(sa2[4]);
+                // tailText starts right after the inner ']', so when a comma follows that bracket, as
+                // in "],2,5,100,30", tailFields[0] is empty and the read fields begin at index 1.
+                var tailFields = tailText.Split(',');
+                theme.Type = Convert.ToInt32(tailFields[1]);
+                theme.Version = Convert.ToInt32(tailFields[2]);
+                theme.Time = DateTimeUtil.ToLocalTime(Convert.ToInt64(tailFields[3]));
+                theme.OffTime = Convert.ToInt32(tailFields[4]);
             }
         }
 
@@ -357,12 +359,12 @@ namespace Innovation.QH.Client.Util
                 int rightIndex = line.LastIndexOf(']');
                 line = line.Substring(leftIndex, rightIndex - leftIndex).Replace("'", "");
 
-                string[] sa = line.Split(',');
+                string[] fields = line.Split(',');
                 ThemeRewardInfo info = new ThemeRewardInfo();
-                info.Id = Convert.ToInt32(sa[0]);
-                info.Type = Convert.ToInt32(sa[1]);
-                info.PreviewId = sa[2];
-                info.Name = sa[3];
+                info.Id = Convert.ToInt32(fields[0]);
+                info.Type = Convert.ToInt32(fields[1]);
+                info.PreviewId = fields[2];
+                info.Name = fields[3];
 
                 QEN.ThemeRewardList.Add(info);
             }
@@ -378,14 +380,14 @@ namespace Innovation.QH.Client.Util
 
             foreach (XmlAttribute attr in friendNode.Attributes)
             {
-                string p = attr.Value;
+                string value = attr.Value;
                 switch (attr.Name)
                 {
                     case "uin":
-                        friend.Id = p;
+                        friend.Id = value;
                         break;
                     case "nick":
-                        friend.NickName = p;
+                        friend.NickName = value;
                         break;
                 }
             }
@@ -412,25 +414,25 @@ namespace Innovation.QH.Client.Util
                 int themeId = -1;
                 int leftIndex = line.IndexOf("[[");
                 int rightIndex = line.LastIndexOf("]]");
-                string str1 = line.Substring(leftIndex + 2, rightIndex - (leftIndex + 2));
+                string cardListText = line.Substring(leftIndex + 2, rightIndex - (leftIndex + 2));
 
                 // For example "{id:5,tid:2},{id:8,tid:2}" becomes "id:5,tid:2" and "id:8,tid:2";
                 // Trim strips the outermost braces left at either end after the replace.
-                var sa1 = str1.Replace("},{", "#").Trim(new char[] { '{', '}' }).Split('#');
-                foreach (var str1_1 in sa1)
+                var entries = cardListText.Replace("},{", "#").Trim(new char[] { '{', '}' }).Split('#');
+                foreach (var entry in entries)
                 {
-                    var sa1_1 = str1_1.Split(',');
-                    foreach (var str1_2 in sa1_1)
+                    var pairs = entry.Split(',');
+                    foreach (var pair in pairs)
                     {
-                        var sa1_2 = str1_2.Split(':');
+                        var keyValue = pair.Split(':');
 
-                        switch (sa1_2[0])
+                        switch (keyValue[0])
                         {
                             case "id":
-                                cardId = Convert.ToInt32(sa1_2[1]);
+                                cardId = Convert.ToInt32(keyValue[1]);
                                 break;
                             case "tid":
-                                themeId = Convert.ToInt32(sa1_2[1]);
+                                themeId = Convert.ToInt32(keyValue[1]);
                                 break;
                         }
                     }
@@ -456,16 +458,16 @@ namespace Innovation.QH.Client.Util
                 // to 30.
                 leftIndex = line.LastIndexOf("]]") + 2;
                 rightIndex = line.LastIndexOf("}");
-                string str2 = line.Substring(leftIndex + 1, rightIndex - (leftIndex + 1));
+                string tailText = line.Substring(leftIndex + 1, rightIndex - (leftIndex + 1));
 
-                var sa2 = str2.Split(',');
-                foreach (var item in sa2)
+                var tailPairs = tailText.Split(',');
+                foreach (var item in tailPairs)
                 {
-                    var subSa = item.Split(':');
-                    switch (subSa[0])
+                    var keyValue = item.Split(':');
+                    switch (keyValue[0])
                     {
                         case "time":
-                            QEN.MarketCountDown = Convert.ToInt32(subSa[1]);
+                            QEN.MarketCountDown = Convert.ToInt32(keyValue[1]);
                             break;
                     }
                 }
@@ -483,24 +485,22 @@ namespace Innovation.QH.Client.Util
             {
                 int leftIndex = line.IndexOf('[') + 1;
                 int rightIndex = line.LastIndexOf(']');
-                string str = line.Substring(leftIndex, rightIndex - leftIndex).Replace("'", "");
+                string body = line.Substring(leftIndex, rightIndex - leftIndex).Replace("'", "");
 
-                var sa = str.Split(',');
-                int id = Convert.ToInt32(sa[0]);
-                int themeId = Convert.ToInt32(sa[1]);
+                var fields = body.Split(',');
+                int id = Convert.ToInt32(fields[0]);
+                int themeId = Convert.ToInt32(fields[1]);
                 CardInfo card = QEN.GetThemeById(themeId).GetCardById(id);
-                card.Name = sa[2];
-                card.Price = Convert.ToInt32(sa[3]);
-                card.Type = Convert.ToInt32(sa[4]);
-                card.PickRate = Convert.ToInt32(sa[5]);
-                card.IsEnabled = ConvertUtil.ToBoolean(sa[6]);
-                card.Version = Convert.ToInt32(sa[7]);
-                card.PublishTime = DateTimeUtil.ToLocalTime(Convert.ToInt64(sa[8]));
+                card.Name = fields[2];
+                card.Price = Convert.ToInt32(fields[3]);
+                card.Type = Convert.ToInt32(fields[4]);
+                card.PickRate = Convert.ToInt32(fields[5]);
+                card.IsEnabled = ConvertUtil.ToBoolean(fields[6]);
+                card.Version = Convert.ToInt32(fields[7]);
+                card.PublishTime = DateTimeUtil.ToLocalTime(Convert.ToInt64(fields[8]));
                 // Trim removes any '[' or ']' at either end of the field, so "4]" and "[4]" both
                 // give a mana of 4.
-                card.Mana = Convert.ToInt32(sa[10].Trim(new char[] { '[', ']' }));
-
-                return;
+                card.Mana = Convert.ToInt32(fields[10].Trim(new char[] { '[', ']' }));
             }
         }
 
@@ -512,19 +512,19 @@ namespace Innovation.QH.Client.Util
         {
             foreach (XmlAttribute attr in newDataNode.Attributes)
             {
-                string p = attr.Value;
+                string value = attr.Value;
                 switch (attr.Name)
                 {
                     case "gold_fen":
-                        userInfo.GoldDust = ToInt32(p);
+                        userInfo.GoldDust = ToInt32(value);
                         break;
                     case "color_stone":
-                        userInfo.ColorStone = ToInt32(p);
+                        userInfo.ColorStone = ToInt32(value);
                         break;
                     case "day_get_fp":
                         // FlopNum is 20 minus the server's day_get_fp, so "5" gives 15 and a value
                         // above 20 gives a negative count.
-                        userInfo.FlopNum = 20 - ToInt32(p);
+                        userInfo.FlopNum = 20 - ToInt32(value);
                         break;
                     case "turn_lv":
                         break;
@@ -572,20 +572,20 @@ namespace Innovation.QH.Client.Util
             {
                 // Every attribute value, including the ignored helper times, is converted to int
                 // before the switch, so a non-numeric value in any attribute throws.
-                int p = ToInt32(attr.Value);
+                int value = ToInt32(attr.Value);
                 switch (attr.Name)
                 {
                     case "jlz":
-                        pavilion.Exp = p;
+                        pavilion.Exp = value;
                         break;
                     case "cmj":
-                        pavilion.OrangeCrystal = p;
+                        pavilion.OrangeCrystal = value;
                         break;
                     case "hmj":
-                        pavilion.BloodCrystal = p;
+                        pavilion.BloodCrystal = value;
                         break;
                     case "zmj":
-                        pavilion.PurpleCrystal = p;
+                        pavilion.PurpleCrystal = value;
                         break;
                     case "helper_end_time":
                         break;
@@ -599,57 +599,57 @@ namespace Innovation.QH.Client.Util
         {
             foreach (XmlAttribute attr in accountNode.Attributes)
             {
-                string p = attr.Value;
+                string value = attr.Value;
                 switch (attr.Name)
                 {
                     case "nick":
-                        userInfo.NickName = p;
+                        userInfo.NickName = value;
                         break;
                     case "sex":
                         // The text "1" selects the first fixed label, and any other value,
                         // including "0" or an empty string, selects the second.
-                        userInfo.Gender = p == "1" ? "帅哥" : "美女";
+                        userInfo.Gender = value == "1" ? "帅哥" : "美女";
                         break;
                     case "money":
-                        userInfo.Money = ToInt32(p);
+                        userInfo.Money = ToInt32(value);
                         break;
                     case "regti":
-                        userInfo.RegistryTime = ToLocalTime(p);
+                        userInfo.RegistryTime = ToLocalTime(value);
                         break;
                     case "lastloginti":
-                        userInfo.LastLoginTime = ToLocalTime(p);
+                        userInfo.LastLoginTime = ToLocalTime(value);
                         break;
                     case "lastrandti":
-                        userInfo.LastRandTime = ToLocalTime(p);
+                        userInfo.LastRandTime = ToLocalTime(value);
                         break;
                     case "lv":
-                        userInfo.Level = ToInt32(p);
+                        userInfo.Level = ToInt32(value);
                         break;
                     case "redvip":
-                        userInfo.IsRedVip = ToBoolean(p);
+                        userInfo.IsRedVip = ToBoolean(value);
                         break;
                     case "mana":
-                        userInfo.Mana = ToInt32(p);
+                        userInfo.Mana = ToInt32(value);
                         break;
                     case "redlv":
-                        userInfo.RedVipLevel = ToInt32(p);
+                        userInfo.RedVipLevel = ToInt32(value);
                         break;
                     case "yearvip":
-                        userInfo.IsYearVip = ToBoolean(p);
+                        userInfo.IsYearVip = ToBoolean(value);
                         break;
                     case "elfname":
                         // Writes into the user's existing Elf object, which must not be null at
                         // this point.
-                        userInfo.Elf.NickName = p;
+                        userInfo.Elf.NickName = value;
                         break;
                     case "exp":
-                        userInfo.Exp = ToInt32(p);
+                        userInfo.Exp = ToInt32(value);
                         break;
                     case "randchance":
                     // randchance and remain both feed RandomNum, so when both are present the one
                     // later in the element wins.
                     case "remain":
-                        userInfo.RandomNum = ToInt32(p);
+                        userInfo.RandomNum = ToInt32(value);
                         break;
                 }
             }
@@ -668,20 +668,20 @@ namespace Innovation.QH.Client.Util
 
             foreach (XmlAttribute attr in resultNode.Attributes)
             {
-                int p = ToInt32(attr.Value);
+                int value = ToInt32(attr.Value);
                 switch (attr.Name)
                 {
                     case "money":
-                        account.Money = p;
+                        account.Money = value;
                         break;
                     case "score":
-                        account.Exp = p;
+                        account.Exp = value;
                         break;
                     case "lv":
-                        account.Level = p;
+                        account.Level = value;
                         break;
                     case "sendcard":
-                        card.Id = p;
+                        card.Id = value;
                         break;
                 }
             }
@@ -697,17 +697,17 @@ namespace Innovation.QH.Client.Util
 
             foreach (XmlAttribute attr in elfNode.Attributes)
             {
-                string p = attr.Value;
+                string value = attr.Value;
                 switch (attr.Name)
                 {
                     case "hungertime":
-                        elf.HungerTime = ToLocalTime(p);
+                        elf.HungerTime = ToLocalTime(value);
                         break;
                     case "lv":
-                        elf.Level = ToInt32(p);
+                        elf.Level = ToInt32(value);
                         break;
                     case "hunger":
-                        elf.IsHunger = ToBoolean(p);
+                        elf.IsHunger = ToBoolean(value);
                         break;
                 }
             }
@@ -723,25 +723,25 @@ namespace Innovation.QH.Client.Util
 
             foreach (XmlAttribute attr in changeBoxNode.Attributes)
             {
-                string p = attr.Value;
+                string value = attr.Value;
                 switch (attr.Name)
                 {
                     case "cur":
-                        cardBox.CurrentNum = ToInt32(p);
+                        cardBox.CurrentNum = ToInt32(value);
                         break;
                     case "max":
-                        cardBox.MaxNum = ToInt32(p);
+                        cardBox.MaxNum = ToInt32(value);
                         break;
                     case "exch":
                         // exch holds comma-separated theme IDs and zero or negative entries are
                         // dropped, so "3,0,7" gives [3, 7]; the list is replaced only when exch is
                         // present.
-                        int[] themeIdList = p.Split(',').StringArrayToIntArray();
+                        int[] themeIdList = value.Split(',').StringArrayToIntArray();
                         user.ExpectThemeIdList.Clear();
                         user.ExpectThemeIdList.AddRange(themeIdList.Where(__id => __id > 0));
                         break;
                     case "vipnum":
-                        cardBox.VipNum = ToInt32(p);
+                        cardBox.VipNum = ToInt32(value);
                         break;
                 }
             }
@@ -757,29 +757,29 @@ namespace Innovation.QH.Client.Util
 
                 foreach (XmlAttribute attr in cardNode.Attributes)
                 {
-                    string p = attr.Value;
+                    string value = attr.Value;
                     switch (attr.Name)
                     {
                         case "slot":
-                            card.SlotIndex = Convert.ToInt32(p);
+                            card.SlotIndex = Convert.ToInt32(value);
                             break;
                         case "status":
-                            card.Status = Convert.ToInt32(p);
+                            card.Status = Convert.ToInt32(value);
                             break;
                         case "unlock":
-                            card.IsLocked = Convert.ToInt32(p) == -1;
+                            card.IsLocked = Convert.ToInt32(value) == -1;
                             break;
                         case "id":
-                            card.Id = Convert.ToInt32(p);
+                            card.Id = Convert.ToInt32(value);
                             break;
                         case "type":
-                            card.Type = Convert.ToInt32(p);
+                            card.Type = Convert.ToInt32(value);
                             break;
                     }
                 }
 
                 // 表示在冲置箱里
-                card.Location = 0;
+                card.Location = LOCATION.CHANGE_BOX;
                 // 是否空槽【重要】如果是空的话就不填充
                 if (card.Id > 0)
                 {
@@ -799,17 +799,17 @@ namespace Innovation.QH.Client.Util
 
             foreach (XmlNode attr in cofferBoxNode.Attributes)
             {
-                string p = attr.Value;
+                string value = attr.Value;
                 switch (attr.Name)
                 {
                     case "cur":
-                        cardBox.CurrentNum = ToInt32(p);
+                        cardBox.CurrentNum = ToInt32(value);
                         break;
                     case "max":
-                        cardBox.MaxNum = ToInt32(p);
+                        cardBox.MaxNum = ToInt32(value);
                         break;
                     case "nor":
-                        cardBox.NormalNum = ToInt32(p);
+                        cardBox.NormalNum = ToInt32(value);
                         break;
                 }
             }
@@ -824,26 +824,26 @@ namespace Innovation.QH.Client.Util
 
                 foreach (XmlAttribute attr in cardNode.Attributes)
                 {
-                    string p = attr.Value;
+                    string value = attr.Value;
                     switch (attr.Name)
                     {
                         case "slot":
-                            card.SlotIndex = ToInt32(p);
+                            card.SlotIndex = ToInt32(value);
                             break;
                         case "status":
-                            card.Status = ToInt32(p);
+                            card.Status = ToInt32(value);
                             break;
                         case "id":
-                            card.Id = ToInt32(p);
+                            card.Id = ToInt32(value);
                             break;
                         case "type":
-                            card.Type = ToInt32(p);
+                            card.Type = ToInt32(value);
                             break;
                     }
                 }
 
                 // 表示在柜子里
-                card.Location = 1;
+                card.Location = LOCATION.COFFER_BOX;
                 // 是否空槽【重要】如果是空的话就不填充
                 if (card.Id > 0)
                 {
@@ -883,7 +883,7 @@ namespace Innovation.QH.Client.Util
                                 case "expire":
                                     // "0" means not expired; any other value marks the rune
                                     // expired and is then read as its expiry time.
-                                    runeInUse.IsExpired = value == "0" ? false : true;
+                                    runeInUse.IsExpired = value != "0";
                                     if (runeInUse.IsExpired)
                                     {
                                         runeInUse.ExpireTime = ToLocalTime(value);
@@ -917,49 +917,49 @@ namespace Innovation.QH.Client.Util
 
                 foreach (XmlAttribute attr in slotNode.Attributes)
                 {
-                    string p = attr.Value;
+                    string value = attr.Value;
                     switch (attr.Name)
                     {
                         case "slot":
-                            stove.SlotIndex = ToInt32(p);
+                            stove.SlotIndex = ToInt32(value);
                             // The slot and stove numbers are mirrored onto the card so that the
                             // card also carries its position when it is used apart from its
                             // StoveInfo.
                             card.SlotIndex = stove.SlotIndex;
                             break;
                         case "stove":
-                            stove.StoveId = ToInt32(p);
+                            stove.StoveId = ToInt32(value);
                             card.StoveId = stove.StoveId;
                             break;
                         case "slottype":
                             // "steal" or "stolen" give Type -1 and any other slottype value gives
                             // 1, while the raw text is kept on the card as SlotType.
-                            stove.Type = p == "steal" || p == "stolen" ? -1 : 1;
-                            card.SlotType = p;
+                            stove.Type = value == "steal" || value == "stolen" ? STOVE_TYPE.OTHERS : STOVE_TYPE.MINE;
+                            card.SlotType = value;
                             break;
                         case "opuin":
-                            card.FriendId = p;
+                            card.FriendId = value;
                             break;
                         case "locktime":
-                            card.LockSeconds = ToInt32(p);
+                            card.LockSeconds = ToInt32(value);
                             break;
                         case "uin":
-                            card.ThiefId = p;
+                            card.ThiefId = value;
                             break;
                         case "btime":
-                            card.BeginTime = ToLocalTime(p);
+                            card.BeginTime = ToLocalTime(value);
                             break;
                         case "id":
-                            card.Id = ToInt32(p);
+                            card.Id = ToInt32(value);
                             break;
                         case "type":
-                            card.Type = ToInt32(p);
+                            card.Type = ToInt32(value);
                             break;
                         case "flag":
-                            card.Flag = ToInt32(p);
+                            card.Flag = ToInt32(value);
                             break;
                         case "opuin2":
-                            opuin2 = p;
+                            opuin2 = value;
                             break;
                     }
                 }
@@ -1010,26 +1010,26 @@ namespace Innovation.QH.Client.Util
 
             foreach (XmlAttribute attr in cardNode.Attributes)
             {
-                string p = attr.Value;
+                string value = attr.Value;
                 switch (attr.Name)
                 {
                     case "slot":
-                        card.SlotIndex = ToInt32(p);
+                        card.SlotIndex = ToInt32(value);
                         break;
                     case "status":
-                        card.Status = ToInt32(p);
+                        card.Status = ToInt32(value);
                         break;
                     case "unlock":
-                        card.IsLocked = ToInt32(p) == -1;
+                        card.IsLocked = ToInt32(value) == -1;
                         break;
                     case "id":
-                        card.Id = ToInt32(p);
+                        card.Id = ToInt32(value);
                         break;
                     case "type":
-                        card.Type = ToInt32(p);
+                        card.Type = ToInt32(value);
                         break;
                     case "location":
-                        card.Location = ToInt32(p);
+                        card.Location = ToInt32(value);
                         break;
                     case "st":
                         break;
@@ -1037,7 +1037,7 @@ namespace Innovation.QH.Client.Util
                     case "themeid":
                         // Both spellings of the theme attribute set the same ThemeId, and the
                         // later one in the element wins when both are present.
-                        card.ThemeId = ToInt32(p);
+                        card.ThemeId = ToInt32(value);
                         break;
                 }
             }
@@ -1062,32 +1062,32 @@ namespace Innovation.QH.Client.Util
 
             foreach (XmlAttribute attr in cardNode.Attributes)
             {
-                string p = attr.Value;
+                string value = attr.Value;
                 switch (attr.Name)
                 {
                     case "slotid":
-                        card.SlotIndex = ToInt32(p);
+                        card.SlotIndex = ToInt32(value);
                         break;
                     case "stoveid":
-                        card.StoveId = ToInt32(p);
+                        card.StoveId = ToInt32(value);
                         break;
                     case "btime":
-                        card.BeginTime = ToLocalTime(p);
+                        card.BeginTime = ToLocalTime(value);
                         break;
                     case "times":
-                        card.LockSeconds = ToInt32(p);
+                        card.LockSeconds = ToInt32(value);
                         break;
                     case "id":
-                        card.Id = ToInt32(p);
+                        card.Id = ToInt32(value);
                         break;
                     case "type":
-                        card.Type = ToInt32(p);
+                        card.Type = ToInt32(value);
                         break;
                     case "flag":
-                        card.Flag = ToInt32(p);
+                        card.Flag = ToInt32(value);
                         break;
                     case "bElfFast":
-                        card.IsElfValid = ToBoolean(p);
+                        card.IsElfValid = ToBoolean(value);
                         break;
                 }
             }
@@ -1111,29 +1111,29 @@ namespace Innovation.QH.Client.Util
 
             foreach (XmlAttribute attr in giftNode.Attributes)
             {
-                string p = attr.Value;
+                string value = attr.Value;
                 switch (attr.Name)
                 {
                     case "frienduin":
-                        gift.FriendId = p;
+                        gift.FriendId = value;
                         break;
                     case "type":
-                        gift.Type = ToInt32(p);
+                        gift.Type = ToInt32(value);
                         break;
                     case "gift":
-                        gift.IsReceived = ToBoolean(p);
+                        gift.IsReceived = ToBoolean(value);
                         break;
                     case "record":
-                        gift.Record = ToInt32(p);
+                        gift.Record = ToInt32(value);
                         break;
                     case "data":
-                        gift.Data = ToInt32(p);
+                        gift.Data = ToInt32(value);
                         break;
                     case "money":
-                        gift.Money = ToInt32(p);
+                        gift.Money = ToInt32(value);
                         break;
                     case "timestamp":
-                        gift.Timestamp = p;
+                        gift.Timestamp = value;
                         break;
                 }
             }
@@ -1151,7 +1151,7 @@ namespace Innovation.QH.Client.Util
             // whatever the node holds.
             foreach (XmlAttribute attr in guideNode.Attributes)
             {
-                string p = attr.Value;
+                string value = attr.Value;
                 switch (attr.Name)
                 {
                     case "flag":
@@ -1181,7 +1181,7 @@ namespace Innovation.QH.Client.Util
 
             switch (actionId)
             {
-                case 1:
+                case PAVILION_ACTION_ID.RETRIEVAL:
                     // 精炼水晶 5 kinds
                     // 防御
                     account.GoldDust = jsonResult.Value<int>("jf");
@@ -1192,8 +1192,8 @@ namespace Innovation.QH.Client.Util
                     // Cleared before "puzi" is read, so only this reply's entries remain, and
                     // entries whose card_id is 0 or less are skipped.
                     pavilion.CardList.Clear();
-                    JArray puziJA = jsonResult.Value<JArray>("puzi");
-                    foreach (JObject item in puziJA.Children())
+                    JArray puziArray = jsonResult.Value<JArray>("puzi");
+                    foreach (JObject item in puziArray.Children())
                     {
                         int cardId = item.Value<int>("card_id");
                         if (cardId > 0)
@@ -1210,15 +1210,15 @@ namespace Innovation.QH.Client.Util
                         }
                     }
                     break;
-                case 2:
+                case PAVILION_ACTION_ID.REFINE:
                     // 投入坩埚 1 kind
                     StorageCardInfo storageCard = new StorageCardInfo();
                     storageCard.Id = jsonResult.Value<int>("card_id");
                     storageCard.SlotIndex = jsonResult.Value<int>("slot_id");
-                    storageCard.Location = 0;
+                    storageCard.Location = LOCATION.CHANGE_BOX;
                     account.RemoveCardFromStorage(storageCard);
                     break;
-                case 5:
+                case PAVILION_ACTION_ID.REAP:
                     // 蓝晶进化 1 kind
                     account.Exp += jsonResult.Value<int>("add_jy");
                     pavilion.OrangeCrystal += jsonResult.Value<int>("add_cmj");
@@ -1236,14 +1236,14 @@ namespace Innovation.QH.Client.Util
             {
                 // Every attribute is converted to int before the switch, so a non-numeric
                 // attribute throws even when its name is ignored.
-                int p = ToInt32(attr.Value);
+                int value = ToInt32(attr.Value);
                 switch (attr.Name)
                 {
                     case "theme_id":
-                        theme.ThemeId = p;
+                        theme.ThemeId = value;
                         break;
                     case "num":
-                        theme.Num = p;
+                        theme.Num = value;
                         break;
                 }
             }

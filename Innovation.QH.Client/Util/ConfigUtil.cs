@@ -20,8 +20,8 @@ namespace Innovation.QH.Client.Util
     {
         public static void PrepareConfigFiles()
         {
-            string configFolder = QH.Common.Biz.QEN.ConfigPath;
-            string configFile = QH.Common.Biz.QEN.UserConfigPath;
+            string configFolder = QEN.ConfigPath;
+            string configFile = QEN.UserConfigPath;
             // The folder is created before the file check so that the new file can be saved into
             // it.
             if (!System.IO.Directory.Exists(configFolder))
@@ -51,7 +51,7 @@ namespace Innovation.QH.Client.Util
                 XmlDocument doc = XmlUtil.Open(QEN.UserConfigPath);
                 // The lookup is given the element name and an Id pair taken from the current
                 // account, so each account reads its own block out of the shared file.
-                XmlNode rootNode = XmlUtil.GetXmlNodeByAttribute(doc.ChildNodes, "StoryBoardSetting", new SSP[] { new SSP("Id", ((UserInfo)QEN.CurrentAccount).Id) });
+                XmlNode rootNode = XmlUtil.GetXmlNodeByAttribute(doc.ChildNodes, "StoryBoardSetting", new SSP[] { new SSP("Id", QEN.CurrentAccount.Id) });
                 List<XmlNode> themeNodeList = XmlUtil.GetXmlNodeList(rootNode, "Theme");
                 // A list is cleared only when the file has entries of that kind, so an account
                 // with no saved themes keeps the themes already in memory. The same rule holds for
@@ -126,11 +126,11 @@ namespace Innovation.QH.Client.Util
                 // Only the four known names are applied. For example, MaxPrice with Value 500 sets
                 // storyBoard.MaxPrice to 500. A repeated name keeps its last value, and settings
                 // not in the file keep their current values.
-                List<XmlNode> ppList = XmlUtil.GetXmlNodeList(rootNode, "Property");
-                foreach (XmlElement pp in ppList)
+                List<XmlNode> propertyNodeList = XmlUtil.GetXmlNodeList(rootNode, "Property");
+                foreach (XmlElement propertyNode in propertyNodeList)
                 {
-                    string name = pp.GetAttribute("Name");
-                    int value = Convert.ToInt32(pp.GetAttribute("Value"));
+                    string name = propertyNode.GetAttribute("Name");
+                    int value = Convert.ToInt32(propertyNode.GetAttribute("Value"));
                     switch (name)
                     {
                         case "MaxPrice":

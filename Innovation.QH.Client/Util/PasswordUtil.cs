@@ -8,6 +8,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Linq;
 using Innovation.FWK.Common.Util;
+using Innovation.QH.Common.Const;
 
 namespace Innovation.QH.Client.Util
 {
@@ -23,11 +24,10 @@ namespace Innovation.QH.Client.Util
             Console.WriteLine("Encrypt: {0}", accId);
             accId = accId.PadLeft(16, '0');
             Console.WriteLine("Encrypt: {0}", accId);
-            var finalpwd = string.Empty;
             // Hex2Bin turns each hex pair back into one character, and ISO-8859-1 in ToHash maps
             // those characters to the same byte values. The second round therefore hashes the raw
             // 16-byte digest followed by the account bytes.
-            finalpwd = Hex2Bin(ToHash(password));
+            var finalpwd = Hex2Bin(ToHash(password));
             finalpwd = ToHash(finalpwd + Hex2Bin(accId)).ToUpper();
             finalpwd = ToHash(finalpwd + verifycode.ToUpper()).ToUpper();
             return finalpwd;
@@ -45,7 +45,7 @@ namespace Innovation.QH.Client.Util
 
         public static int GetGtk()
         {
-            var skey = HttpUtil.GetCookieValue(new Uri("http://www.qq.com"), "skey");
+            var skey = HttpUtil.GetCookieValue(new Uri(URL.QQ), "skey");
             return GetGtk(skey);
         }
 
@@ -69,12 +69,12 @@ namespace Innovation.QH.Client.Util
             return output.ToString();
         }
 
-        private static string Hex2Bin(string passWord)
+        private static string Hex2Bin(string hex)
         {
             StringBuilder stringBuilder = new StringBuilder();
-            for (int i = 0; i < passWord.Length; i += 2)
+            for (int i = 0; i < hex.Length; i += 2)
             {
-                stringBuilder.Append(Convert.ToChar(Convert.ToInt32(passWord.Substring(i, 2), 16)));
+                stringBuilder.Append(Convert.ToChar(Convert.ToInt32(hex.Substring(i, 2), 16)));
             }
             return stringBuilder.ToString();
         }
