@@ -134,7 +134,7 @@ namespace Innovation.QH.Common.CoreType
         /// </summary>
         public CardInfo GetCardById(int cardId)
         {
-            CardInfo info = CardList.FirstOrDefault(___card => ___card.Id == cardId);
+            CardInfo info = CardList.FirstOrDefault(__card => __card.Id == cardId);
             if (info == null)
             {
                 info = new CardInfo();

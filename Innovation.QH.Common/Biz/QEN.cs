@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using Innovation.FWK.Common.Consts;
 using Innovation.FWK.Common.Util;
 using Innovation.QH.Common.Enums;
 using Innovation.QH.Common.CoreType;
@@ -19,8 +20,8 @@ namespace Innovation.QH.Common.Biz
         {
             __baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
             // UserConfigPath is a file inside this folder, not a folder of its own.
-            __configPath = Path.Combine(__baseDirectory, "Config");
-            __userConfigPath = Path.Combine(__configPath, "UserConfig.dat");
+            __configPath = Path.Combine(__baseDirectory, DIR_NAME.CONFIG);
+            __userConfigPath = Path.Combine(__configPath, FILE_NAME.USER_CONFIG);
             
             __runeList = new List<RuneInfo>();
             __themeList = new List<ThemeInfo>();

@@ -1,7 +1,5 @@
 namespace Innovation.QH.Common.Enums
 {
-    using System.Runtime.CompilerServices;
-
     /// <summary>
     /// Numbered from 0, unlike BoxType. ChangeBox here is 0 while BoxType.ChangeBox is 1, so a cast
     /// between them shifts the meaning.

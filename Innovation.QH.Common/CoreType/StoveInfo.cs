@@ -1,5 +1,7 @@
 namespace Innovation.QH.Common.CoreType
 {
+    using Innovation.QH.Common.Const;
+
     /// <summary>
     /// One forging slot. Card stays null until assigned, because the constructor sets only Type.
     /// </summary>
@@ -34,7 +36,7 @@ namespace Innovation.QH.Common.CoreType
         /// </summary>
         public StoveInfo()
         {
-            Type = 1;
+            Type = STOVE_TYPE.MINE;
         }
     }
 }

@@ -295,13 +295,11 @@ namespace Innovation.QH.Common.CoreType
         {
             // Looks in the change box before the coffer box and matches on Id only. If the same
             // card id is in both boxes, the change-box copy is returned.
-            StorageCardInfo cardInfo = null;
             List<StorageCardInfo> list = new List<StorageCardInfo>();
             list.AddRange(ChangeBox.CardList);
             list.AddRange(CofferBox.CardList);
-            cardInfo = list.Find(__card => __card.Id == cardId);
 
-            return cardInfo;
+            return list.Find(__card => __card.Id == cardId);
         }
         /// <summary>
         /// 取得购物箱或者存放箱的空位
@@ -330,8 +328,8 @@ namespace Innovation.QH.Common.CoreType
                 // Walks the cards in slot order and returns the lowest unused slot index, counting
                 // from 0. Occupied slots 0,1,3 give 2; slots 0,1,2 give 3; an empty box gives 0. A
                 // repeated slot index matches neither branch and is passed over.
-                var auotResult = list.OrderBy(__card => __card.SlotIndex);
-                foreach (StorageCardInfo card in auotResult)
+                var sortedCards = list.OrderBy(__card => __card.SlotIndex);
+                foreach (StorageCardInfo card in sortedCards)
                 {
                     if (index == card.SlotIndex)
                     {

@@ -1,7 +1,5 @@
 namespace Innovation.QH.Common.Enums
 {
-    using System.Runtime.CompilerServices;
-
     /// <summary>
     /// Unknown is 0, so an unset value reads as Unknown. Inserting a member renumbers every later
     /// one.

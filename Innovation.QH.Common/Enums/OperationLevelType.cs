@@ -1,7 +1,5 @@
 namespace Innovation.QH.Common.Enums
 {
-    using System.Runtime.CompilerServices;
-
     /// <summary>
     /// Values are distinct powers of two, though the enum has no Flags attribute.
     /// </summary>

@@ -1,7 +1,5 @@
 namespace Innovation.QH.Common.Enums
 {
-    using System.Runtime.CompilerServices;
-
     /// <summary>
     /// Values start at 1, so default(BoxType) is 0 and matches no member.
     /// </summary>

@@ -74,11 +74,11 @@ namespace Innovation.QH.Common.CoreType
             // Reordering the list changes which friend is picked. Returns null when the list is
             // empty or every friend is already stolen.
             FriendSettingInfo result = null;
-            foreach (FriendSettingInfo _friendSetting in this.StoryBoardSetting.FriendSettingList)
+            foreach (FriendSettingInfo friendSetting in this.StoryBoardSetting.FriendSettingList)
             {
-                if (!_friendSetting.IsStolen)
+                if (!friendSetting.IsStolen)
                 {
-                    result = _friendSetting;
+                    result = friendSetting;
                     break;
                 }
             }
@@ -105,25 +105,25 @@ namespace Innovation.QH.Common.CoreType
         public void SetStealFriendForStealing(string friendId, bool isSteal)
         {
             // An unknown friendId changes nothing, either in memory or on disk.
-            FriendSettingInfo _friendSetting = StoryBoardSetting.FriendSettingList.FirstOrDefault(__friendSetting => __friendSetting.Id == friendId);
-            if (_friendSetting != null)
+            FriendSettingInfo friendSetting = StoryBoardSetting.FriendSettingList.FirstOrDefault(__friendSetting => __friendSetting.Id == friendId);
+            if (friendSetting != null)
             {
                 // Memory is updated before the file is opened. If opening or saving throws, the
                 // in-memory flag and the file disagree.
-                _friendSetting.IsStolen = isSteal;
-                XmlDocument _doc = XmlUtil.Open(QEN.UserConfigPath);
+                friendSetting.IsStolen = isSteal;
+                XmlDocument doc = XmlUtil.Open(QEN.UserConfigPath);
                 // The story board element is found by QEN.CurrentAccount's Id, not this instance's
                 // Id.
-                XmlElement _storyBoardElement = XmlUtil.GetXmlElement(_doc.ChildNodes, "StoryBoardSetting", new SSP("Id", QEN.CurrentAccount.Id));
-                XmlElement _friendElement = XmlUtil.GetXmlElement(_storyBoardElement, "Friend", new SSP("Id", friendId));
-                if (_friendElement != null)
+                XmlElement storyBoardElement = XmlUtil.GetXmlElement(doc.ChildNodes, "StoryBoardSetting", new SSP("Id", QEN.CurrentAccount.Id));
+                XmlElement friendElement = XmlUtil.GetXmlElement(storyBoardElement, "Friend", new SSP("Id", friendId));
+                if (friendElement != null)
                 {
                     // bool.ToString writes "True" or "False".
-                    _friendElement.SetAttribute("IsStolen", isSteal.ToString());
+                    friendElement.SetAttribute("IsStolen", isSteal.ToString());
                 }
                 // The file is saved even when no Friend element matched, so it is rewritten
                 // unchanged.
-                XmlUtil.Save(_doc, QEN.UserConfigPath);
+                XmlUtil.Save(doc, QEN.UserConfigPath);
             }
         }
 
