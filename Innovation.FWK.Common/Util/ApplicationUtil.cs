@@ -151,13 +151,13 @@ namespace Innovation.FWK.Common.Util
         /// <returns></returns>
         public static Dictionary<String,String> ResolveStartUpArgs(string[] startUpArgs)
         {
-            Dictionary<String, String> __startUpArgsDictionary = null;
+            Dictionary<String, String> startUpArgsDictionary = null;
             String[] args;
             // An empty array returns null, not an empty dictionary. A null array throws
             // NullReferenceException.
             if (startUpArgs.Length > 0)
             {
-                __startUpArgsDictionary = new Dictionary<string, string>();
+                startUpArgsDictionary = new Dictionary<string, string>();
 
                 foreach (String arg in startUpArgs)
                 {
@@ -165,10 +165,10 @@ namespace Innovation.FWK.Common.Util
                     // IndexOutOfRangeException, and a repeated key makes Add throw
                     // ArgumentException. For "a=b=c" the stored value is only "b".
                     args = arg.Split('=');
-                    __startUpArgsDictionary.Add(args[0], args[1]);
+                    startUpArgsDictionary.Add(args[0], args[1]);
                 }
             }
-            return __startUpArgsDictionary;
+            return startUpArgsDictionary;
         }
 
     }

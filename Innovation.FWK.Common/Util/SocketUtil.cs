@@ -37,7 +37,7 @@ namespace Innovation.FWK.Common.Util
 
             // The result buffer is always allocated at the full length. When isCareLength is
             // false, unfilled trailing bytes stay zero.
-            byte[] temp = new byte[length];
+            byte[] result = new byte[length];
 
             do
             {
@@ -47,15 +47,15 @@ namespace Innovation.FWK.Common.Util
 
                 // Receive blocks until data arrives and returns 0 only when the peer has closed
                 // the connection.
-                int tempReceivedCount = socket.Receive(data);
+                int readCount = socket.Receive(data);
 
-                if (tempReceivedCount != 0)
+                if (readCount != 0)
                 {
-                    fullReceivedCount += tempReceivedCount;
+                    fullReceivedCount += readCount;
 
                     for (int i = receivedCount; i < fullReceivedCount; i++)
                     {
-                        temp[i] = data[i - receivedCount];
+                        result[i] = data[i - receivedCount];
                     }
 
                     receivedCount = fullReceivedCount;
@@ -79,7 +79,7 @@ namespace Innovation.FWK.Common.Util
                 }
             } while (fullReceivedCount != length);
 
-            return temp;
+            return result;
         }
 
         /// <summary>

@@ -178,7 +178,7 @@ namespace Innovation.FWK.Common.Util
                         // exactly equal, case included. An absent attribute reads as null and
                         // never matches. For example, Id="7" matches the pair ("ID", "7") but not
                         // ("ID", "07") or ("id", "7 ").
-                        bool isMatched = attrs.Length > 0 ? false : true;   //如果没有指定属性,则只匹配节点名称
+                        bool isMatched = attrs.Length == 0;   //如果没有指定属性,则只匹配节点名称
                         foreach (SSP attr in attrs)
                         {
                             string attrValue = GetXmlAttributeValue((XmlElement)item, attr.Key);
@@ -449,7 +449,7 @@ namespace Innovation.FWK.Common.Util
                 {
                     if (node.Name.Trim().ToUpper() == nodeName.ToUpper())
                     {
-                        bool isAttrEqual = attrs.Length > 0 ? false : true;    //如果没有指定属性,则只验证节点名称       
+                        bool isAttrEqual = attrs.Length == 0;    //如果没有指定属性,则只验证节点名称       
                         foreach (SSP attr in attrs)
                         {
                             string attrValue = GetXmlNodeAttributeValue(node, attr.Key);
@@ -564,7 +564,7 @@ namespace Innovation.FWK.Common.Util
         /// <param name="nodeName">子节点名称</param>
         public static List<XmlElement> GetXmlElementList(XmlNodeList nodeList, string nodeName)
         {
-            List<XmlElement> eList = new List<XmlElement>();
+            List<XmlElement> elementList = new List<XmlElement>();
             foreach (XmlNode node in nodeList)
             {
                 if (node.NodeType == XmlNodeType.Element)
@@ -572,14 +572,14 @@ namespace Innovation.FWK.Common.Util
                     // Each element of nodeList is passed in as a parent, so the elements in
                     // nodeList are never compared with nodeName themselves. Only what lies below
                     // them is.
-                    List<XmlElement> ls = GetXmlElementList(node as XmlElement, nodeName);
-                    if (ls.Count > 0)
+                    List<XmlElement> childElements = GetXmlElementList(node as XmlElement, nodeName);
+                    if (childElements.Count > 0)
                     {
-                        eList.AddRange(ls);
+                        elementList.AddRange(childElements);
                     }
                 }
             }
-            return eList;
+            return elementList;
         }
 
         /// <summary>
@@ -589,7 +589,7 @@ namespace Innovation.FWK.Common.Util
         /// <param name="nodeName">节点名称</param>
         public static List<XmlElement> GetXmlElementList(XmlElement parentNode, string nodeName)
         {
-            List<XmlElement> targetNode = new List<XmlElement>();
+            List<XmlElement> targetNodes = new List<XmlElement>();
             nodeName = nodeName.Trim().ToUpper();    //忽略大小写比较
             foreach (XmlNode item in parentNode.ChildNodes)
             {
@@ -597,7 +597,7 @@ namespace Innovation.FWK.Common.Util
                 {
                     if (item.Name.Trim().ToUpper() == nodeName)
                     {
-                        targetNode.Add(item as XmlElement);
+                        targetNodes.Add(item as XmlElement);
                     }
                     else
                     {
@@ -606,13 +606,13 @@ namespace Innovation.FWK.Common.Util
                             List<XmlElement> subNodeList = GetXmlElementList(item as XmlElement, nodeName);
                             if (subNodeList.Count > 0)
                             {
-                                targetNode.AddRange(subNodeList);
+                                targetNodes.AddRange(subNodeList);
                             }
                         }
                     }
                 }
             }
-            return targetNode;
+            return targetNodes;
         }
     }
 }
